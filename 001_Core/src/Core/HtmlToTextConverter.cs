@@ -1,0 +1,32 @@
+using System;
+using System.Globalization;
+using Xamarin.Forms;
+
+namespace Core
+{
+    public class HtmlToTextConverter : IValueConverter
+    {
+        /// <summary>
+        /// Only string values are converted to plain text; null and any other type pass through
+        /// unchanged.
+        /// </summary>
+        public object Convert (object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            var valueObject = value;
+            var valueString = valueObject is string ? valueObject.ToSafeString () : null;
+
+            if (valueObject != null && valueObject.GetType () == typeof(string))
+            {
+                return (valueString.ToPlainText ());
+            }
+
+            return value;
+        }
+
+        public object ConvertBack (object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // One-way converter; binding back to the source is not supported.
+            throw new NotSupportedException ();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Core.Services
+{
+	/// <summary>
+	/// Status bar height lets layouts offset content below it.
+	/// </summary>
+	public interface IDevice
+	{
+		bool IsSimulator();
+		int GetStatusBarHeight();
+	}
+}

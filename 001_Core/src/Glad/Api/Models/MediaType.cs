@@ -1,0 +1,8 @@
+namespace Glad.Api.Models
+{
+	public enum MediaType : short
+	{
+		Photo = 1,
+		Video = 2
+	}
+}
