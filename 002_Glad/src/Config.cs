@@ -33,7 +33,7 @@ namespace Glad
         {
             get
             {
-                return "https://api2.rental-guest.example";
+                return System.Environment.GetEnvironmentVariable("GLAD_API_URL") ?? "https://api2.rental-guest.example";
             }
         }
 

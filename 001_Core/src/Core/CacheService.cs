@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
@@ -45,6 +46,66 @@ namespace Core
         {
             await cache.InsertObject(key, value);
             return true;
+        }
+
+        public async Task RemoveAllAsync(IEnumerable<string> keys)
+        {
+            foreach (var key in keys)
+            {
+                await cache.Invalidate(key);
+            }
+        }
+
+        /// <summary>
+        /// Only a key already in the cache is written; a missing key returns false.
+        /// </summary>
+        public async Task<bool> ReplaceAsync<T>(string key, T value)
+        {
+            try
+            {
+                await cache.GetObject<T>(key);
+            }
+            catch (KeyNotFoundException)
+            {
+                return false;
+            }
+
+            await cache.InsertObject(key, value);
+            return true;
+        }
+
+        public async Task FlushAllAsync()
+        {
+            await cache.InvalidateAll();
+        }
+
+        /// <summary>
+        /// Keys that are not in the cache are left out of the result.
+        /// </summary>
+        public async Task<IDictionary<string, T>> GetAllAsync<T>(IEnumerable<string> keys)
+        {
+            var values = new Dictionary<string, T>();
+
+            foreach (var key in keys)
+            {
+                try
+                {
+                    values[key] = await cache.GetObject<T>(key);
+                }
+                catch (KeyNotFoundException)
+                {
+                }
+            }
+
+            return values;
+        }
+
+        public async Task SetAllAsync<T>(IDictionary<string, T> values)
+        {
+            foreach (var value in values)
+            {
+                await cache.InsertObject(value.Key, value.Value);
+            }
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Core.Data {
             // Builds one request function per interface method, keyed by method name; each wrapper
             // below looks its function up by the literal name, so renaming an IApiService method
             // without matching the key throws KeyNotFoundException at call time.
-            this.methodImpls = requestBuilder.InterfaceHttpMethods.ToDictionary(k => k, v => requestBuilder.BuildRestResultFuncForMethod(v));
+            this.methodImpls = typeof(IApiService).GetMethods().Select(m => m.Name).ToDictionary(k => k, v => requestBuilder.BuildRestResultFuncForMethod(v));
             Client = client;
         }
 

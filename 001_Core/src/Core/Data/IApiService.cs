@@ -44,7 +44,7 @@ namespace Core.Data
 		/// route through "/{path}" and differ only by verb and result type.
 		/// </summary>
 		[Headers("Authorization: Bearer")]
-		[Get("/{path}")]
+		[Get("/{**path}")]
 		Task<string> GetView(string path);
 
 		[Headers("Authorization: Bearer")]
@@ -52,7 +52,7 @@ namespace Core.Data
 		Task<string> SendAnalytics([Body(BodySerializationMethod.Json)] Glad.Api.Models.AnalyticsEvent[] events);
 
 		[Headers("Authorization: Bearer")]
-		[Get("/{path}")]
+		[Get("/{**path}")]
 		Task<bool> MarkMessageAsRead(string path);
 
 		[Headers("Authorization: Bearer")]
@@ -72,15 +72,15 @@ namespace Core.Data
 		Task<InvitedGuestRequestStatusMessage> SubmitInvitedGuest([Body(BodySerializationMethod.Json)] InvitedGuestRequest data);
 
 		[Headers("Authorization: Bearer")]
-		[Delete("/{path}")]
+		[Delete("/{**path}")]
 		Task<bool> Delete(string path);
 
 		[Headers("Authorization: Bearer")]
-		[Get("/{path}")]
+		[Get("/{**path}")]
 		Task<FavoriteItemRequestResponse> Favorite(string path);
 
 		[Headers("Authorization: Bearer")]
-		[Post("/{path}")]
+		[Post("/{**path}")]
 		Task<bool> SubmitReview(string path, [Body(BodySerializationMethod.Json)] SuggestionReview review);
 
 		/// <summary>

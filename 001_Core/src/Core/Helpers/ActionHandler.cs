@@ -188,7 +188,7 @@ namespace Core.Helpers
                         if (favoriteFields.IsFavorited)
                             adornmentManager.Increment ("favorite", 1);
                         else
-                            adornmentManager.Decrement ("favorite", -1);
+                            adornmentManager.Decrement ("favorite", 1);
 
                         // Evicting cached views forces the parent and favourites lists to reload
                         // with the changed state.

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Akavache;
 using Glad.Api.Models;
 using System.Reactive.Threading.Tasks;
+using System.Reactive.Linq;
 using Core.Data;
 using System.Net.Http.Headers;
 using System.Net.Http;

@@ -61,5 +61,11 @@ namespace Core.Pages
 				}
             };
         }
+
+        protected override async void OnAppearing()
+        {
+            base.OnAppearing();
+            await (BindingContext as InvitedGuestsSelectFromContactsViewModel).LoadAsync();
+        }
     }
 }

@@ -23,7 +23,7 @@ namespace Core.Pages
 			var menuItem = new ToolbarItem { Text = Core.Resx.Strings.Logout };
 			// Bound by name, so the page's BindingContext must expose MenuCommand; until one is
 			// set the toolbar item does nothing.
-			menuItem.SetBinding (MenuItem.CommandProperty, "MenuCommand");
+			menuItem.SetBinding (Xamarin.Forms.MenuItem.CommandProperty, "MenuCommand");
 			ToolbarItems.Add (menuItem);
 			
 			var service = Locator.Current.GetService<IApiServiceClient> ();
@@ -63,7 +63,7 @@ namespace Core.Pages
 			Content = container;
 		}
 		
-		protected override void OnAppearing()
+		protected override async void OnAppearing()
 		{
 		    base.OnAppearing ();
 		    
@@ -110,6 +110,8 @@ namespace Core.Pages
             
             container.Children.Add (searchBar);
             container.Children.Add (list);
+
+            await (BindingContext as TestViewModel).LoadAsync ();
 		}
 	}
 }

@@ -76,7 +76,7 @@ namespace Core.Pages
 
 				// Captured before the await so the background work and the later parent link use
 				// the same view model even if the context changes meanwhile.
-				var vm  = (ViewModels.ViewModel)this.BindingContext;
+				var vm  = (ViewModel)this.BindingContext;
 
 
 				// View creation runs on a worker thread so a large descriptor does not freeze the
@@ -85,11 +85,12 @@ namespace Core.Pages
 					return ViewDescriptorFactory.CreateView (ViewDescriptor, Path, vm.FilterGroupId);
 				}));
 
-				var model  = this.View.BindingContext as ViewModels.ViewModel;
+				var model  = this.View.BindingContext as ViewModel;
 
 				// Links the new view's model back to the page's model so the child can reach its
 				// parent.
 				model.ParentViewModel = vm;
+				model.Navigation = vm.Navigation;
 
 				this.UseDarkStatusBar = this.View.UseDarkStatusBar;
 				this.BackgroundColor = this.View.PageBackgroundColor;
@@ -124,8 +125,8 @@ namespace Core.Pages
 			
 			// Activation goes to the loaded view's model, not the page's own, and is skipped until
 			// a view exists.
-			if (this.View != null && this.View.BindingContext is ViewModels.ViewModel) {
-				var vm  = (ViewModels.ViewModel )this.View.BindingContext;
+			if (this.View != null && this.View.BindingContext is ViewModel) {
+				var vm  = (ViewModel )this.View.BindingContext;
 				vm.ViewActivating ();
 			}
 			base.OnAppearing ();
@@ -135,8 +136,8 @@ namespace Core.Pages
 
 		protected override void OnDisappearing ()
 		{
-			if (this.View != null && this.View.BindingContext is ViewModels.ViewModel) {
-				var vm  = (ViewModels.ViewModel )this.View.BindingContext;
+			if (this.View != null && this.View.BindingContext is ViewModel) {
+				var vm  = (ViewModel )this.View.BindingContext;
 				vm.ViewDeactivating ();
 			}
 			base.OnDisappearing ();

@@ -296,8 +296,8 @@ namespace Core.ViewModels
                 if (result == null || result.Equals(Resx.Strings.SignOut) != true)
                     return;
 
-                // Keeps the cache and asks the app to authenticate again after logging out.
-                App.Instance.Logout (clearCache:false, explore:false, authenticate:true);
+                // Clears the session and shows the splash, where the guest can sign in again.
+                App.Instance.Logout ();
             }
 
         }
@@ -313,7 +313,7 @@ namespace Core.ViewModels
         {
             // Switching area logs out into explore mode without clearing the cache or requiring
             // sign-in.
-            App.Instance.Logout (clearCache: false, explore: true, authenticate: false);
+            App.Instance.Logout (showExplore: true);
         }
 
         public ObservableCollection <Core.Models.MenuItemModel> MenuItems

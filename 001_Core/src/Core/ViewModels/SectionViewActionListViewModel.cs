@@ -16,5 +16,13 @@ namespace Core.ViewModels
 			// Null for a different descriptor type, which the view does not check.
 			get { return ViewFragmentDescriptor as Glad.Api.Models.SectionViewActionListFragmentDescriptor; }
 		}
+
+		Command _ItemCommand;
+
+		public Command ItemCommand
+		{
+			// The parameter is the tapped row's ActionDetail; its action goes to ActionHandler.
+			get { return _ItemCommand ?? (_ItemCommand = new Command (async p => await ActionHandler.HandleAction ((p as ActionDetail).DeviceAction, this))); }
+		}
 	}
 }

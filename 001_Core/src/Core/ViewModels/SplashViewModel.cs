@@ -3,7 +3,7 @@ using Core.Data;
 using Core.Models;
 using Core.Pages;
 using Xamarin.Forms;
-using Xamarin.Insights;
+using static Xamarin.Insights;
 
 namespace Core.ViewModels
 {

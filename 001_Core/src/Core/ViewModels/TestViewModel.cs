@@ -79,6 +79,36 @@ namespace Core.ViewModels
             }
         }
         
+        Command _ViewCommand;
+        public Command ViewCommand {
+            get {
+                return _ViewCommand ?? (_ViewCommand = new Command (async (path) => {
+                    await ExecuteViewCommand ((string)path);
+                }));
+            }
+        }
+
+        public async Task ExecuteViewCommand (string path)
+        {
+            await PushViewPageAsync (path, null);
+        }
+
+        Command _RefreshCommand;
+        public Command RefreshCommand {
+            get {
+                return _RefreshCommand ?? (_RefreshCommand = new Command (async () => {
+                    await ExecuteRefreshCommand ();
+                }));
+            }
+        }
+
+        public async Task ExecuteRefreshCommand ()
+        {
+            IsRefreshing = true;
+            await LoadAsync ();
+            IsRefreshing = false;
+        }
+
 		ObservableList<ListItem> _Items;
 		public ObservableList<ListItem> Items {
 			get { return _Items; }

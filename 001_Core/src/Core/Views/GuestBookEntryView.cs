@@ -50,13 +50,13 @@ namespace Core.Views
                 InputTransparent = true
             };
 
-            var cameraLabel = ViewExtensions.CreateIconLabel(Theme.Current.DarkTextColor, "FontAwesome", FontAwesome.Camera, null, null, 34.0)
+            var cameraLabel = Core.ViewExtensions.CreateIconLabel(Theme.Current.DarkTextColor, "FontAwesome", FontAwesome.Camera, null, null, 34.0)
                 .SetHorizontalOptions(LayoutOptions.Center);
             cameraLabel.VerticalOptions = LayoutOptions.CenterAndExpand;
             cameraLabel.InputTransparent = true;
             cameraLabel.HorizontalTextAlignment = TextAlignment.Center;
 
-            var photoLabel = ViewExtensions.CreateLabel(myStay.GetResource("guestbook_photo"), null, null, null)
+            var photoLabel = Core.ViewExtensions.CreateLabel(myStay.GetResource("guestbook_photo"), null, null, null)
                 .SetHorizontalOptions(LayoutOptions.Center);
             photoLabel.VerticalOptions = LayoutOptions.CenterAndExpand;
             photoLabel.InputTransparent = true;
@@ -190,7 +190,7 @@ namespace Core.Views
             formLayout.Children.Add(valueView);
 
             // Submits through SubmitCommand on the binding context.
-            var submitButton = ViewExtensions.CreateButton(myStay.GetResource("submit"), null, "SubmitCommand", null, "BorderedButtonStyle");
+            var submitButton = Core.ViewExtensions.CreateButton(myStay.GetResource("submit"), null, "SubmitCommand", null, "BorderedButtonStyle");
 
             formLayout.Children.Add(submitButton);
             stackLayout.Children.Add(gridGrid);

@@ -55,12 +55,12 @@ namespace Core.Views
             // Image placed in column 0, row 0, spanning three rows.
             this.AddView(image, 1, 0, 0, 3);
 
-            var nameLabel = ViewExtensions.CreateLabel(null, "FirstName", "SmallTextStyle", null);
+            var nameLabel = Core.ViewExtensions.CreateLabel(null, "FirstName", "SmallTextStyle", null);
             nameLabel.VerticalOptions = LayoutOptions.Start;
             // Name, time frame and rating stack down column 1, rows 1 to 3.
             this.AddView(nameLabel, 1, 1, 0, 0);
 
-            var dateLabel = ViewExtensions.CreateLabel(null, "TimeFrame", "SmallTextStyle", null);
+            var dateLabel = Core.ViewExtensions.CreateLabel(null, "TimeFrame", "SmallTextStyle", null);
             dateLabel.VerticalOptions = LayoutOptions.Start;
             this.AddView(dateLabel, 2, 1, 0, 0);
 
@@ -69,7 +69,7 @@ namespace Core.Views
             this.AddView(starLabel, 3, 1, 0, 0);
 
             // Disclosure sits in column 2 spanning all four rows.
-            this.AddView(ViewExtensions.CreateDisclosure(), 0, 2, 0, 4);
+            this.AddView(Core.ViewExtensions.CreateDisclosure(), 0, 2, 0, 4);
         }
     }
 }

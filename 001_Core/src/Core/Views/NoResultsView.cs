@@ -19,8 +19,8 @@ namespace Core.Views
                 Padding = 10.0
             };
 
-            stackLayout.Children.Add(ViewExtensions.CreateLabel(null, "Model.NoResults.Title", "TitleTextStyle", null));
-            stackLayout.Children.Add(ViewExtensions.CreateLabel(null, "Model.NoResults.SubTitle", "SmallTextStyle", null));
+            stackLayout.Children.Add(Core.ViewExtensions.CreateLabel(null, "Model.NoResults.Title", "TitleTextStyle", null));
+            stackLayout.Children.Add(Core.ViewExtensions.CreateLabel(null, "Model.NoResults.SubTitle", "SmallTextStyle", null));
             // The labels show only when Model.NoResults has a value.
             stackLayout.SetBinding(IsVisibleProperty, new Binding("Model.NoResults", converter: new HasValueConverter()));
 

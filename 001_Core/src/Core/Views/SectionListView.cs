@@ -49,7 +49,7 @@ namespace Core.Views
 				for (int i = 0; i < model.Model.Sections.Count; i++) {
 					var section = model.Model.Sections[i];
 
-					var baseView = ViewDescriptorFactory.CreateView (section);
+					var baseView = ViewDescriptorFactory.CreateView (section, model.Path, model.FilterGroupId);
 
 					// Only an image section in first position becomes the scroll-linked header. An
 					// image section anywhere else is added as ordinary content.

@@ -58,7 +58,7 @@ namespace Core.Views
 						stackLayout.GestureRecognizers.Add (tapGestureRecognizer);
 						// The icon name is mapped through ToIcon and drawn as a 40-point glyph
 						// from the icon font.
-						var icon = ViewExtensions.CreateIconLabel (Theme.Current.IconColor, "icons", action.Icon.ToIcon (), size: 40);
+						var icon = ViewExtensions.CreateIconLabel (Theme.Current.IconColor, "icons", action.Icon.ToIcon (), fontSize: 40);
 						icon.HorizontalOptions = LayoutOptions.Center;
 						icon.VerticalOptions = LayoutOptions.Center;
 						var label = ViewExtensions.CreateLabel (action.Title);

@@ -32,7 +32,7 @@ namespace Core.Views
 				VerticalOptions = LayoutOptions.StartAndExpand
 			};
 			
-			SetBinding (ItemSelectedCommandProperty, "ItemCommand");
+			this.SetBinding (ItemSelectedCommandProperty, "ItemCommand");
 						
 			Padding = 0;
 			Content = stackLayout;

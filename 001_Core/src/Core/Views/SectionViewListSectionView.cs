@@ -41,7 +41,7 @@ namespace Core.Views
 			
 
 			// Built and bound but never added to the header, so only the title shows.
-			var icon = ViewExtensions.CreateIconLabel (Color.Gray, "icons", null, "Model.Icon", size: 20);
+			var icon = ViewExtensions.CreateIconLabel (Color.Gray, "icons", null, "Model.Icon", fontSize: 20);
 			icon.VerticalOptions = LayoutOptions.Center;
 			
 			var label = ViewExtensions.CreateLabel (null, "Model.SectionTitle", "SectionTitleStyle");
@@ -60,7 +60,7 @@ namespace Core.Views
 			outer.Children.Add (inner);
 			
 			// Bound to the view model's ItemCommand, which is read when the item rows are built.
-			SetBinding (ItemSelectedCommandProperty, "ItemCommand");
+			this.SetBinding (ItemSelectedCommandProperty, "ItemCommand");
 			
 			Content = outer;
 		}

@@ -1,0 +1,30 @@
+using System.Threading.Tasks;
+using Glad.Api.Models;
+using Xamarin.Forms;
+
+namespace Core.ViewModels
+{
+	/// <summary>
+	/// A card with a list of items; tapping an item opens its own path or view.
+	/// </summary>
+	public class CardViewImageTopListModel : CardViewModel<CardViewImageTopListFragmentDescriptor>
+	{
+		Command _ItemCommand;
+
+		public CardViewImageTopListModel ()
+		{
+		}
+
+		public Command ItemCommand
+		{
+			get { return _ItemCommand ?? (_ItemCommand = new Command (async p => await ExecuteItemCommand (p))); }
+		}
+
+		public async Task ExecuteItemCommand (object p)
+		{
+			var item = p as ListItem;
+
+			await PushViewPageAsync (item.Path, item.Title, item.View);
+		}
+	}
+}

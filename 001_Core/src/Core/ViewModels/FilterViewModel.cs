@@ -1,0 +1,46 @@
+using Glad.Api.Models;
+
+namespace Core.ViewModels
+{
+	/// <summary>
+	/// The filter groups offered above a list and the one picked; FilterPicker binds FilterGroups
+	/// and SelectedFilter.
+	/// </summary>
+	public class FilterViewModel : ObservableObject
+	{
+		FilterGroups _FilterGroups;
+		FilterGroup _SelectedFilter;
+
+		public FilterViewModel ()
+		{
+		}
+
+		public FilterGroups FilterGroups {
+			get { return _FilterGroups; }
+			set {
+				if (_FilterGroups == value)
+					return;
+
+				SetProperty (ref _FilterGroups, value);
+				NotifyPropertyChanged ("HasItems");
+			}
+		}
+
+		public FilterGroup SelectedFilter {
+			get { return _SelectedFilter; }
+			set {
+				if (_SelectedFilter == value)
+					return;
+
+				SetProperty (ref _SelectedFilter, value);
+			}
+		}
+
+		/// <summary>
+		/// True when there is at least one filter group to pick.
+		/// </summary>
+		public bool HasItems {
+			get { return FilterGroups != null && FilterGroups.Groups.Count > 0; }
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Core.Views
+{
+	public class CardViewImageLeftSmall : CardViewImageLeft
+	{
+		public CardViewImageLeftSmall () : base (false, 60)
+		{
+		}
+	}
+}

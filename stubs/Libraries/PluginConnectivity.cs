@@ -1,0 +1,28 @@
+// Stand-in for Plugin.Connectivity (the phone's network state): one instance whose IsConnected is set
+// by the stand-in screen's offline/online commands and by tests. Connected by default.
+namespace Plugin.Connectivity.Abstractions
+{
+    public interface IConnectivity
+    {
+        bool IsConnected { get; }
+    }
+}
+
+namespace Plugin.Connectivity
+{
+    using Plugin.Connectivity.Abstractions;
+
+    public class ConnectivityImplementation : IConnectivity
+    {
+        volatile bool isConnected = true;
+
+        public bool IsConnected { get { return isConnected; } set { isConnected = value; } }
+    }
+
+    public static class CrossConnectivity
+    {
+        static readonly ConnectivityImplementation current = new ConnectivityImplementation();
+
+        public static ConnectivityImplementation Current { get { return current; } }
+    }
+}
