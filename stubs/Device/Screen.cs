@@ -60,7 +60,15 @@ namespace Headless
             }
             else if (command.Length > 0)
             {
-                message = HeadlessPlatform.Invoke(() => Run(command));
+                // What the app throws at a touch would end it on a phone; here it is shown and the screen goes on.
+                try
+                {
+                    message = HeadlessPlatform.Invoke(() => Run(command));
+                }
+                catch (Exception ex)
+                {
+                    message = "crash: " + ex.GetType().Name + ": " + ex.Message;
+                }
             }
             HeadlessPlatform.WaitForIdle();
             var page = Render();

@@ -47,7 +47,7 @@ namespace Akavache
             {
                 lock (gate)
                 {
-                    return localMachine ?? (localMachine = new FileBlobCache(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), ApplicationName)));
+                    return localMachine ?? (localMachine = new FileBlobCache(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), ApplicationName)));
                 }
             }
         }

@@ -1,0 +1,172 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Akavache;
+using Core;
+using Headless;
+using Plugin.Connectivity;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Core.Tests
+{
+    /// <summary>
+    /// The API stand-in on loopback and the headless phone, shared by every test: the app is started on
+    /// them as Program starts it, and driven through the stand-in screen's commands.
+    /// </summary>
+    public class AppFixture : IDisposable
+    {
+        static readonly Size ScreenSize = new Size(360, 640);
+
+        Process server;
+
+        public string Url { get; private set; }
+
+        public string DataHome { get; private set; }
+
+        public AppFixture()
+        {
+            DataHome = Path.Combine(Path.GetTempPath(), "glad-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(DataHome);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Environment.SetEnvironmentVariable("GLAD_API_URL", Url);
+
+            StartServer();
+        }
+
+        /// <summary>
+        /// A restarted stand-in forgets every token it issued.
+        /// </summary>
+        public void RestartServer()
+        {
+            StopServer();
+            StartServer();
+        }
+
+        /// <summary>
+        /// Starts the app as Program does. A clean start is a new phone: no cache, no kept identity, online.
+        /// </summary>
+        public Screen Start(bool clean = true, string tag = null)
+        {
+            HeadlessPlatform.Init(ScreenSize);
+            DeviceServices.Register();
+            if (clean)
+            {
+                HeadlessPlatform.Invoke(() =>
+                {
+                    BlobCache.ApplicationName = "Glad";
+                    BlobCache.LocalMachine.InvalidateAll();
+                });
+                if (File.Exists(SecureStore.FilePath))
+                    File.Delete(SecureStore.FilePath);
+            }
+            CrossConnectivity.Current.IsConnected = true;
+            HeadlessPlatform.Invoke(() =>
+            {
+                var app = App.Create(new Glad.Config(), ScreenSize, tag);
+                app.SendStart();
+            });
+            var screen = new Screen();
+            screen.Execute(string.Empty);
+            return screen;
+        }
+
+        /// <summary>
+        /// Signs in from the splash with a reservation of the stand-in's data.
+        /// </summary>
+        public string SignIn(Screen screen, string email = "tom.weller@example.com", string checkIn = "2025-08-02")
+        {
+            Tap(screen, "button: Sign in");
+            Type(screen, "entry (Email address)", email);
+            screen.Execute("pick " + Number(screen.Render(), "date:") + " " + checkIn);
+            Tap(screen, "switch: off");
+            return Tap(screen, "button: Sign in");
+        }
+
+        public string Tap(Screen screen, string element)
+        {
+            return screen.Execute("tap " + Number(screen.Render(), element));
+        }
+
+        public string Type(Screen screen, string element, string text)
+        {
+            return screen.Execute("type " + Number(screen.Render(), element) + " " + text);
+        }
+
+        /// <summary>
+        /// The number the screen gives the first element whose line contains the text.
+        /// </summary>
+        public static int Number(string page, string element)
+        {
+            var line = page.Split('\n').First(l => l.Contains(element) && l.TrimStart().StartsWith("["));
+            var text = line.TrimStart();
+            return int.Parse(text.Substring(1, text.IndexOf(']') - 1));
+        }
+
+        void StartServer()
+        {
+            var root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Glad.sln")))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            var configuration = AppContext.BaseDirectory.Contains("/Release/") ? "Release" : "Debug";
+            var directory = Path.Combine(root, "stubs", "Api", "bin", configuration, "net10.0");
+            server = Process.Start(new ProcessStartInfo("dotnet", "Api.dll --urls " + Url)
+            {
+                WorkingDirectory = directory,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            });
+            server.OutputDataReceived += (sender, e) => { };
+            server.ErrorDataReceived += (sender, e) => { };
+            server.BeginOutputReadLine();
+            server.BeginErrorReadLine();
+
+            var uri = new Uri(Url);
+            for (var attempt = 0; attempt < 300; attempt++)
+            {
+                try
+                {
+                    using (var client = new TcpClient())
+                    {
+                        client.Connect(uri.Host, uri.Port);
+                        return;
+                    }
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            throw new InvalidOperationException("the API stand-in did not start at " + Url);
+        }
+
+        void StopServer()
+        {
+            if (server != null && !server.HasExited)
+            {
+                server.Kill(true);
+                server.WaitForExit();
+            }
+        }
+
+        public void Dispose()
+        {
+            StopServer();
+            Directory.Delete(DataHome, true);
+        }
+    }
+
+    [CollectionDefinition("app")]
+    public class AppCollection : ICollectionFixture<AppFixture>
+    {
+    }
+}
