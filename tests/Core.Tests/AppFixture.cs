@@ -115,7 +115,7 @@ namespace Core.Tests
         void StartServer()
         {
             var root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "Glad.sln")))
+            while (!File.Exists(Path.Combine(root, "Glad.slnx")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
             var configuration = AppContext.BaseDirectory.Contains("/Release/") ? "Release" : "Debug";
             var directory = Path.Combine(root, "stubs", "Api", "bin", configuration, "net10.0");
