@@ -1,10 +1,11 @@
 // Stand-in for the rental-guest API server. It serves the routes of 001_Core/src/Core/Data/IApiService.cs
-// from a data folder (data/ next to the binary, or --data <folder>) and keeps the state of one run in
+// from a data folder (data/ next to the binary, or --data <folder>; --areas <file> takes the explore areas
+// from another file of that folder, e.g. areas-one.json) and keeps the state of one run in
 // memory. Start: dotnet run --project stubs/Api -- --urls http://127.0.0.1:5080
 using System.Text.Json.Nodes;
 
 var builder = WebApplication.CreateBuilder(args);
-var store = new Store(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data"));
+var store = new Store(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data"), builder.Configuration["areas"] ?? "areas.json");
 var app = builder.Build();
 
 app.MapPost("/auth/token", async (HttpContext context) =>

@@ -38,10 +38,10 @@ public class Store
     readonly List<JsonNode> analyticsEvents = new List<JsonNode>();
     int nextId = 1;
 
-    public Store(string folder)
+    public Store(string folder, string areasFile)
     {
         reservations = ReadList(Path.Combine(folder, "reservations.json"));
-        areas = ReadList(Path.Combine(folder, "areas.json"));
+        areas = ReadList(Path.Combine(folder, areasFile));
         messages = ReadList(Path.Combine(folder, "messages.json"));
         guestBook = ReadList(Path.Combine(folder, "guestbook.json"));
         defaults = Read(Path.Combine(folder, "resources.json")).AsObject();

@@ -46,16 +46,16 @@ namespace Core.Tests
         /// <summary>
         /// A restarted stand-in forgets every token it issued.
         /// </summary>
-        public void RestartServer()
+        public void RestartServer(string arguments = "")
         {
             StopServer();
-            StartServer();
+            StartServer(arguments);
         }
 
         /// <summary>
         /// Starts the app as Program does. A clean start is a new phone: no cache, no kept identity, online.
         /// </summary>
-        public Screen Start(bool clean = true, string tag = null)
+        public Screen Start(bool clean = true, string tag = null, string page = null)
         {
             HeadlessPlatform.Init(ScreenSize);
             DeviceServices.Register();
@@ -73,6 +73,8 @@ namespace Core.Tests
             HeadlessPlatform.Invoke(() =>
             {
                 var app = App.Create(new Glad.Config(), ScreenSize, tag);
+                if (page != null)
+                    Glad.Program.ShowPage(app, page);
                 app.SendStart();
             });
             var screen = new Screen();
@@ -112,14 +114,14 @@ namespace Core.Tests
             return int.Parse(text.Substring(1, text.IndexOf(']') - 1));
         }
 
-        void StartServer()
+        void StartServer(string arguments = "")
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "Glad.slnx")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
             var configuration = AppContext.BaseDirectory.Contains("/Release/") ? "Release" : "Debug";
             var directory = Path.Combine(root, "stubs", "Api", "bin", configuration, "net10.0");
-            server = Process.Start(new ProcessStartInfo("dotnet", "Api.dll --urls " + Url)
+            server = Process.Start(new ProcessStartInfo("dotnet", "Api.dll --urls " + Url + arguments)
             {
                 WorkingDirectory = directory,
                 RedirectStandardOutput = true,

@@ -1,0 +1,79 @@
+using Core.ViewModels;
+using Headless;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Core.Tests
+{
+    /// <summary>
+    /// The pages that only a head opens, through the start's --page option.
+    /// </summary>
+    [Collection("app")]
+    public class RegisteredPagesTests
+    {
+        readonly AppFixture fixture;
+
+        public RegisteredPagesTests(AppFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        // The views these pages read need a session: an explore one is kept for the next start.
+        Screen StartSignedIn(string page)
+        {
+            var screen = fixture.Start();
+            fixture.Tap(screen, "button: Explore");
+            fixture.Tap(screen, "row: North Shore");
+            return fixture.Start(clean: false, page: page);
+        }
+
+        [Fact]
+        public void TestPage_ListsTheRestaurants_ReloadsAndOpensPaths_AndItsToolbarLogsOut()
+        {
+            var screen = StartSignedIn("TestViewModel");
+
+            var page = screen.Render();
+            Assert.Contains("toolbar: Logout", page);
+            Assert.Contains("search (Search)", page);
+            Assert.Contains("row: Lakeside Grill", page);
+            Assert.Contains("row: Pier Cafe", page);
+
+            var viewModel = HeadlessPlatform.Invoke(() => (TestViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext);
+            var refreshed = screen.Execute("refresh");
+            Assert.DoesNotContain("nothing to refresh", refreshed);
+            Assert.Contains("row: Pier Cafe", refreshed);
+            Assert.False(viewModel.IsRefreshing);
+
+            HeadlessPlatform.Invoke(() => viewModel.ViewCommand.Execute("/views/explore/suggestions/restaurants/pier-cafe"));
+            Assert.Contains("== Pier Cafe == (back)", screen.Execute(string.Empty));
+            screen.Execute("back");
+
+            var loggedOut = fixture.Tap(screen, "toolbar: Logout");
+            Assert.Contains("push: unregistered", loggedOut);
+            Assert.Contains("button: Explore", loggedOut);
+        }
+
+        [Fact]
+        public void SearchPage_ListsTheMatchesOfAKeyword_AndNoResultsWithoutAny()
+        {
+            var screen = StartSignedIn("SearchViewModel");
+
+            var found = fixture.Type(screen, "search (Search)", "grill");
+            Assert.Contains("row: Lakeside Grill", found);
+            Assert.DoesNotContain("No results", found);
+
+            var none = fixture.Type(screen, "search (Search)", "zzzz");
+            Assert.Contains("No results", none);
+            Assert.DoesNotContain("row:", none);
+        }
+
+        [Fact]
+        public void LoadingPage_SaysTheAppIsLoading()
+        {
+            var page = fixture.Start(page: "LoadingViewModel").Render();
+
+            Assert.Contains("(loading)", page);
+            Assert.Contains("Loading...", page);
+        }
+    }
+}
