@@ -644,10 +644,11 @@ namespace Core
                 {
                     var email = data.GetStringOrDefault("email",string.Empty);
                     var checkin = data.GetDateTimeOrDefault("checkin", DateTime.Now.Date);
-                    // Stored on the app rather than shown at once; ShowLogin takes its values from
-                    // its own arguments.
+                    // Stored on the app and handed to the login page, which ShowLogin opens only
+                    // for a guest who is not signed in or is exploring.
                     Email = email;
                     Checkin = checkin;
+                    ShowLogin(email, checkin);
                 }
             }
         }

@@ -174,8 +174,9 @@ namespace Core.Data
 
 			var cache = BlobCache.LocalMachine;
 
-			// A refresh skips the cache read and always stores and returns the fetched view.
-			if (isRefresh)
+			// A refresh online skips the cache read and always stores and returns the fetched
+			// view; offline it reads the cache as any other call does.
+			if (isRefresh && await IsConnected())
 			{
 				var freshView = await GetViewAsync(path).ConfigureAwait(false);
 				await cache.InsertObject(key, freshView);
@@ -183,10 +184,10 @@ namespace Core.Data
 			}
 
 			// The cached entry, if any, is emitted first, then the fetched one. The predicate
-			// always returns true, so a fetch runs on every call.
+			// lets a fetch run on every call online; offline a cached entry is kept as it is.
 			var fromFetch = cache.GetAndFetchLatest (key,
 				() => GetViewAsync(path),
-				offset => true);
+				offset => CrossConnectivity.Current.IsConnected);
 
 			// Each emitted value, cached or fetched, is written back under the same key.
 			fromFetch.Subscribe (async (view) => {

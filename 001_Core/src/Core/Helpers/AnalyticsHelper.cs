@@ -42,8 +42,9 @@ namespace Core.Helpers
         {            
             _continue = false;
             if (_events.Count > 0) {
-                // Unsent events are written to the cache so the next Start can restore them.
+                // Unsent events are moved to the cache so the next Start can restore them once.
                 BlobCache.LocalMachine.InsertObject("analytics", _events);
+                _events = new List<AnalyticsEvent>();
             }
         }
 

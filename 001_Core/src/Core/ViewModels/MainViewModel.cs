@@ -311,8 +311,7 @@ namespace Core.ViewModels
 
         public void ExecuteSwitchAreaCommand()
         {
-            // Switching area logs out into explore mode without clearing the cache or requiring
-            // sign-in.
+            // Switching area logs out into explore mode, where the splash offers the areas again.
             App.Instance.Logout (showExplore: true);
         }
 

@@ -1,0 +1,195 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reactive.Linq;
+using Akavache;
+using Glad.Api.Models;
+using Xunit;
+
+namespace Core.Tests
+{
+    [Collection("app")]
+    public class SessionTests
+    {
+        readonly AppFixture fixture;
+
+        public SessionTests(AppFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void SignOut_FromTheMenu_AsksFirst_CancelKeepsTheStay_SignOutShowsTheSplash()
+        {
+            var screen = fixture.Start();
+            fixture.SignIn(screen);
+            screen.Execute("menu");
+
+            Assert.Contains("sheet: Are you sure you want to sign out? (answer Sign out or Cancel)", fixture.Tap(screen, "row: Sign Out"));
+            var cancelled = screen.Execute("answer Cancel");
+            Assert.Contains("Tom Weller", cancelled);
+            Assert.DoesNotContain("push: unregistered", cancelled);
+
+            fixture.Tap(screen, "row: Sign Out");
+            var signedOut = screen.Execute("answer Sign out");
+
+            Assert.Contains("push: unregistered", signedOut);
+            Assert.Contains("button: Explore", signedOut);
+            Assert.Contains("button: Explore", fixture.Start(clean: false).Render());
+        }
+
+        [Fact]
+        public void SignIn_FromTheMenuInExploreMode_OpensTheLoginPage_AndExploreIsKeptAcrossARestart()
+        {
+            var screen = fixture.Start();
+            fixture.Tap(screen, "button: Explore");
+            fixture.Tap(screen, "row: North Shore");
+
+            screen = fixture.Start(clean: false);
+            screen.Execute("menu");
+            var page = fixture.Tap(screen, "row: Please Sign In");
+
+            Assert.Contains("== Sign in == (modal)", page);
+            Assert.DoesNotContain("sheet:", page);
+        }
+
+        [Fact]
+        public void ExpiredSession_LogsOutToTheSplash_ButWhileAsleepKeepsThePage()
+        {
+            var screen = fixture.Start();
+            fixture.SignIn(screen);
+            fixture.RestartServer();
+
+            var refreshed = screen.Execute("refresh");
+
+            Assert.Contains("push: unregistered", refreshed);
+            Assert.Contains("button: Explore", refreshed);
+
+            screen = fixture.Start();
+            fixture.SignIn(screen);
+            fixture.RestartServer();
+            screen.Execute("sleep");
+            var asleep = screen.Execute("refresh");
+
+            Assert.Contains("push: unregistered", asleep);
+            Assert.Contains("== My Stay ==", asleep);
+            Assert.False(IdentityContext.Current.IsAuthenticated);
+            Assert.Contains("== My Stay ==", screen.Execute("resume"));
+        }
+
+        [Fact]
+        public void DeepLink_ToLogin_FillsTheLoginPageOncePerForegroundSession_ButNotForASignedInGuest()
+        {
+            var screen = fixture.Start();
+
+            Assert.DoesNotContain("(modal)", screen.Execute("link email=anna.berg@example.com"));
+            var linked = screen.Execute("link path=login email=anna.berg@example.com checkin=2025-07-14");
+            Assert.Contains("entry (Email address): anna.berg@example.com", linked);
+            Assert.Contains("date: 2025-07-14", linked);
+
+            screen.Execute("back");
+            Assert.DoesNotContain("(modal)", screen.Execute("link path=login email=tom.weller@example.com checkin=2025-08-02"));
+            screen.Execute("sleep");
+            screen.Execute("resume");
+            Assert.Contains("entry (Email address): tom.weller@example.com", screen.Execute("link path=login email=tom.weller@example.com checkin=2025-08-02"));
+
+            screen = fixture.Start();
+            fixture.Tap(screen, "button: Explore");
+            fixture.Tap(screen, "row: North Shore");
+            Assert.Contains("entry (Email address): anna.berg@example.com", screen.Execute("link path=login email=anna.berg@example.com checkin=2025-07-14"));
+
+            screen = fixture.Start();
+            fixture.SignIn(screen);
+            var signedIn = screen.Execute("link path=login email=anna.berg@example.com checkin=2025-07-14");
+            Assert.Contains("== My Stay ==", signedIn);
+            Assert.DoesNotContain("(modal)", signedIn);
+        }
+
+        [Fact]
+        public void SleepAndResume_StoreTheUnsentEvents_ThenRestoreThemOnce_AndRefreshTheStay()
+        {
+            var screen = fixture.Start();
+            fixture.SignIn(screen);
+            fixture.Tap(screen, "button: CALL US");
+            screen.Execute("answer Cancel");
+            var stay = IdentityContext.Current.MyStay;
+
+            screen.Execute("sleep");
+            var stored = StoredEvents();
+            Assert.Equal(ApplicationState.Background, App.Instance.ApplicationState);
+            Assert.Contains(stored, e => e.ActionTag == "glad_call");
+
+            screen.Execute("resume");
+            Assert.Equal(ApplicationState.Active, App.Instance.ApplicationState);
+            Assert.NotSame(stay, IdentityContext.Current.MyStay);
+            Assert.Null(StoredEvents());
+
+            screen.Execute("sleep");
+            Assert.Equal(stored.Count, StoredEvents().Count);
+            screen.Execute("resume");
+        }
+
+        [Fact]
+        public void Offline_TheStayAndVisitedScreensComeFromTheCache_OnlineAgainTheyRefresh()
+        {
+            var screen = fixture.Start();
+            fixture.SignIn(screen);
+            var favorites = Favorites(screen.Execute("menu"));
+            screen.Execute("back");
+            var button = Below(screen.Render(), "row: Lakeside Grill");
+            // The server's favourites change after the stay and the screens were cached.
+            screen.Execute("tap " + AppFixture.Number(button, "button:"));
+            fixture.Tap(screen, "row: Lakeside Grill");
+            screen.Execute("back");
+
+            screen.Execute("offline");
+            Assert.Contains("Best tacos around", fixture.Tap(screen, "row: Lakeside Grill"));
+            screen.Execute("back");
+            Assert.Equal(button, Below(screen.Execute("refresh"), "row: Lakeside Grill"));
+            screen.Execute("resume");
+            screen.Execute("menu");
+            Assert.Equal(button, Below(fixture.Tap(screen, "row: My Stay"), "row: Lakeside Grill"));
+            Assert.Equal(favorites, Favorites(screen.Execute("menu")));
+            screen.Execute("back");
+
+            screen.Execute("online");
+            var refreshed = Below(screen.Execute("refresh"), "row: Lakeside Grill");
+            Assert.NotEqual(button, refreshed);
+            screen.Execute("resume");
+            screen.Execute("menu");
+            fixture.Tap(screen, "row: My Stay");
+            Assert.NotEqual(favorites, Favorites(screen.Execute("menu")));
+            screen.Execute("back");
+            screen.Execute("tap " + AppFixture.Number(refreshed, "button:"));
+        }
+
+        static List<AnalyticsEvent> StoredEvents()
+        {
+            try
+            {
+                return BlobCache.LocalMachine.GetObject<List<AnalyticsEvent>>("analytics").Wait();
+            }
+            catch (KeyNotFoundException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The count on the menu's Favorites row.
+        /// </summary>
+        static int Favorites(string page)
+        {
+            var line = page.Split('\n').Last(l => l.Contains("row: Favorites |"));
+            return int.Parse(line.Substring(line.LastIndexOf('|') + 1).Trim());
+        }
+
+        /// <summary>
+        /// The line below the last one holding the text.
+        /// </summary>
+        static string Below(string page, string text)
+        {
+            var lines = page.Split('\n').ToList();
+            return lines[lines.FindLastIndex(l => l.Contains(text)) + 1];
+        }
+    }
+}
