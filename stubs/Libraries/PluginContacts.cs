@@ -1,6 +1,6 @@
 // Stand-in for Plugin.Contacts (the phone's address book): the contacts are read from a JSON file, the
 // path in the environment variable GLAD_CONTACTS_FILE, else contacts.json next to this assembly. The
-// answer to the permission request is settable (granted by default).
+// answer to the permission request is settable (granted, unless GLAD_CONTACTS_PERMISSION is "denied").
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,7 +39,7 @@ namespace Plugin.Contacts
     {
         public ContactsImplementation()
         {
-            PermissionGranted = true;
+            PermissionGranted = Environment.GetEnvironmentVariable("GLAD_CONTACTS_PERMISSION") != "denied";
         }
 
         /// <summary>

@@ -176,10 +176,9 @@ namespace Core.ViewModels
                 MessagingCenter.Send(this, "InvitedGuestLoadedFromContacts");
                 await Navigation.PopAsync();
             }
-            else if ("SearchText".Equals(e.PropertyName))
+            else if ("SearchText".Equals(e.PropertyName) && FullContacts != null)
             {
-                // FullContacts is null if loading was refused or failed, and the filter and
-                // regroup here would then throw.
+                // FullContacts is null if loading was refused or failed: there is nothing to filter.
                 if (SearchText.HasValue())
                 {
                     var searchText = SearchText.ToLower();
