@@ -218,7 +218,9 @@ namespace Headless
             {
                 Thread.Sleep(20);
                 var now = DateTime.UtcNow;
-                if (MainThread.IsBusy || MainThread.Completed != completed || Volatile.Read(ref httpRequests) > 0)
+                // Work handed to the thread pool but not yet started (a loaded machine can hold it back
+                // past the quiet period) is counted as busy too.
+                if (MainThread.IsBusy || MainThread.Completed != completed || Volatile.Read(ref httpRequests) > 0 || ThreadPool.PendingWorkItemCount > 0)
                 {
                     quietSince = now;
                     completed = MainThread.Completed;

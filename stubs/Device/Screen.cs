@@ -410,8 +410,9 @@ namespace Headless
 
         void Walk(Element element, StringBuilder text, string indent, bool labelsShown)
         {
+            // A view moved down by its own height or more (as the map's info panel waits) is off the screen.
             var visual = element as VisualElement;
-            if (visual != null && !visual.IsVisible)
+            if (visual != null && (!visual.IsVisible || visual.HeightRequest > 0 && visual.TranslationY >= visual.HeightRequest))
                 return;
 
             var view = element as View;
@@ -477,6 +478,9 @@ namespace Headless
             }
             else if (element is Map)
             {
+                var region = ((Map)element).VisibleRegion;
+                if (region != null)
+                    text.AppendLine(indent + string.Format(CultureInfo.InvariantCulture, "map: {0}, {1} ({2} mi)", region.Center.Latitude, region.Center.Longitude, Math.Round(region.Radius.Miles, 2)));
                 foreach (var pin in ((Map)element).Pins)
                     text.AppendLine(indent + Number(pin) + "pin: " + Join(pin.Label, pin.Address));
             }
@@ -484,6 +488,11 @@ namespace Headless
             {
                 var source = ((WebView)element).Source;
                 text.AppendLine(indent + "web: " + (source is UrlWebViewSource ? ((UrlWebViewSource)source).Url : source is HtmlWebViewSource ? StripHtml(((HtmlWebViewSource)source).Html) : string.Empty));
+            }
+            else if (element is Image)
+            {
+                if (!labelsShown && ((Image)element).Source != null)
+                    text.AppendLine(indent + ImageName(((Image)element).Source));
             }
             else if (element is ActivityIndicator)
             {

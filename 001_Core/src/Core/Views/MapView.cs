@@ -232,7 +232,7 @@ namespace Core.Views
 		}
 
 		async Task SlideUp(){
-			return;
+			this.infoView.TranslationY = 0;
 		}
 
 

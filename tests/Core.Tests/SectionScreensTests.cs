@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Core.Pages;
+using Core.Views;
+using Headless;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Core.Tests
+{
+    [Collection("app")]
+    public class SectionScreensTests
+    {
+        readonly AppFixture fixture;
+
+        public SectionScreensTests(AppFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        Screen SignInToTheLakehouse()
+        {
+            var screen = fixture.Start();
+            fixture.SignIn(screen, "anna.berg@example.com", "2025-07-14");
+            return screen;
+        }
+
+        string OpenFromMenu(Screen screen, string row)
+        {
+            screen.Execute("menu");
+            return fixture.Tap(screen, "row: " + row);
+        }
+
+        static List<Element> Descendants(Element element)
+        {
+            var all = new List<Element>();
+            foreach (var child in ((IElementController)element).LogicalChildren)
+            {
+                all.Add(child);
+                all.AddRange(Descendants(child));
+            }
+            return all;
+        }
+
+        [Fact]
+        public void SectionList_ImageFirstIsTheHeader_TheOtherSectionsStackWithSeparators_TheBottomButtonFollows()
+        {
+            var screen = SignInToTheLakehouse();
+
+            var page = OpenFromMenu(screen, "Contact Us");
+
+            var lines = page.Substring(page.LastIndexOf("== Contact Us ==")).Split('\n').Select(l => l.Trim()).ToList();
+            Assert.Equal("image office.jpg", lines[1]);
+            Assert.Equal(new[] { "Silver Lake Rentals", "Every day, 8 am to 8 pm", "We are here for anything you need during your stay." }, lines.Skip(2).Take(3));
+            Assert.Contains("tap: Directions", page);
+            Assert.Contains("section-view-address", page);
+            var view = HeadlessPlatform.Invoke(() => ((ViewPage)HeadlessPlatform.ScreenPages().Last()).View);
+            var outer = (StackLayout)((ContentView)view).Content;
+            var header = (StackLayout)((Grid)outer.Children[0]).Children[0];
+            Assert.IsType<SectionViewImageView>(Assert.Single(header.Children));
+            Assert.Equal(5, Descendants(view).OfType<SeparatorView>().Count());
+            Assert.IsType<BottomButtonView>(outer.Children.Last());
+        }
+
+        [Fact]
+        public void SectionActionBarAndActionList_RunTheirActions()
+        {
+            var screen = SignInToTheLakehouse();
+            OpenFromMenu(screen, "Contact Us");
+
+            Assert.Contains("alert: Call +1 555 0100?", fixture.Tap(screen, "tap: Call"));
+            screen.Execute("answer Cancel");
+            Assert.Contains("e-mail to stay@rentals.example: Question", fixture.Tap(screen, "tap: E-mail"));
+            Assert.Contains("sharing Our vacation rental https://rentals.example", fixture.Tap(screen, "tap: Tell a friend"));
+
+            var web = fixture.Tap(screen, "tap: Extend my stay");
+
+            Assert.Contains("== Extend my stay ==", web);
+            Assert.Contains("web: https://rentals.example/extend", web);
+        }
+
+        [Fact]
+        public void SectionTextBlock_OpensItsView_AndWithoutOneStaysPut()
+        {
+            var screen = SignInToTheLakehouse();
+            OpenFromMenu(screen, "Contact Us");
+
+            var emergencies = fixture.Tap(screen, "tap: In an emergency call 911");
+
+            Assert.Contains("== Emergencies == (back)", emergencies);
+            Assert.Contains("web: https://rentals.example/emergency", emergencies);
+
+            screen.Execute("back");
+            screen.Execute("back");
+            fixture.Tap(screen, "row: Wi-Fi and door code");
+            var withoutView = fixture.Tap(screen, "tap: The door code is");
+            Assert.Contains("== Wi-Fi and door code ==", withoutView);
+            Assert.Contains("Password: pinecone42", withoutView);
+        }
+
+        [Fact]
+        public void SectionListSection_OpensAnItemsViewOrItsPath()
+        {
+            var screen = SignInToTheLakehouse();
+            OpenFromMenu(screen, "Highlights");
+
+            var rules = fixture.Tap(screen, "tap: House rules");
+            Assert.Contains("== House rules == (back)", rules);
+            Assert.Contains("Quiet hours are 10 pm to 7 am.", rules);
+
+            screen.Execute("back");
+            var rental = fixture.Tap(screen, "tap: About the rental");
+            Assert.Contains("== The Lakehouse == (back)", rental);
+            Assert.Contains("3 bedrooms, sleeps 8", rental);
+        }
+
+        [Fact]
+        public void SectionMapView_ShowsThePointOnASmallMap_AndOpensTheMapWithItSelected()
+        {
+            var screen = SignInToTheLakehouse();
+            var contact = OpenFromMenu(screen, "Contact Us");
+            Assert.Contains("tap: Find us", contact);
+            Assert.Contains("map: 44.901, -94.2 (2 mi)", contact);
+
+            var map = fixture.Tap(screen, "tap: Find us");
+
+            Assert.Contains("== Find us == (back)", map);
+            Assert.Contains("map: 44.901, -94.2 (2 mi)", map);
+            Assert.Contains("pin: Silver Lake Rentals - 12 Shore Road", map);
+            Assert.Contains("tap: Silver Lake Rentals | 12 Shore Road", map);
+            // The maps stand-in writes the hand-off to standard output.
+            var console = Console.Out;
+            var handOff = new StringWriter();
+            Console.SetOut(handOff);
+            try
+            {
+                var directions = fixture.Tap(screen, "tap: icon");
+                Assert.Contains("track /actions/external-map-action", directions);
+                Assert.Contains("opening maps: Silver Lake Rentals (44.901, -94.2) Driving", handOff + directions);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
+
+        [Fact]
+        public void Map_CentredOnItsCentre_APinTapFillsThePanel_ThePanelRunsThePointsAction()
+        {
+            var screen = SignInToTheLakehouse();
+            OpenFromMenu(screen, "House Guide");
+
+            var map = fixture.Tap(screen, "row: Area map");
+
+            Assert.Contains("map: 44.903, -94.198 (3 mi)", map);
+            Assert.Contains("pin: Harbor Kayaks - Boat rental", map);
+            Assert.DoesNotContain("tap:", map);
+            fixture.Tap(screen, "pin: The Lakehouse");
+            var withoutAction = fixture.Tap(screen, "tap: The Lakehouse | Rental");
+            Assert.Contains("== Area map ==", withoutAction);
+
+            Assert.Contains("tap: Lakeside Grill | Restaurant", fixture.Tap(screen, "pin: Lakeside Grill"));
+            var grill = fixture.Tap(screen, "tap: Lakeside Grill | Restaurant");
+
+            Assert.Contains("== Lakeside Grill == (back)", grill);
+            Assert.Contains("★★★★★", grill);
+            Assert.Contains("Maya", grill);
+            Assert.Contains("Best tacos around", grill);
+            Assert.Contains("Sit outside at sunset.", grill);
+        }
+
+        [Fact]
+        public void Walkthrough_ShowsItsFirstPage_AndStartRemembersItAcrossRestarts()
+        {
+            var screen = SignInToTheLakehouse();
+            OpenFromMenu(screen, "House Guide");
+            Assert.False(HeadlessPlatform.Invoke(() => IdentityContext.Current.HasViewedWalkthrough));
+
+            var walkthrough = fixture.Tap(screen, "row: Welcome tour");
+
+            Assert.Contains("== Welcome == (back)", walkthrough);
+            Assert.Contains("image 1.jpg\nYour stay in one place\nDoor codes, Wi-Fi and house rules, even offline.", walkthrough.Replace("\r", ""));
+            var main = fixture.Tap(screen, "button: OK");
+            Assert.Contains("== My Stay ==", main);
+            Assert.DoesNotContain("(back)", main);
+
+            fixture.Start(clean: false);
+            Assert.True(HeadlessPlatform.Invoke(() => IdentityContext.Current.HasViewedWalkthrough));
+        }
+
+        [Fact]
+        public void Weather_ShowsTheWeatherItsDescriptorCarries()
+        {
+            var screen = SignInToTheLakehouse();
+            OpenFromMenu(screen, "House Guide");
+
+            var weather = fixture.Tap(screen, "row: Weather").Replace("\r", "");
+
+            Assert.Contains("== Weather == (back)\n72°\nClear\nMonday\nSunny\n75°\n58°\nTuesday", weather);
+            Assert.Contains("Wednesday\nShowers\n66°\n55°", weather);
+        }
+
+        [Fact]
+        public void Web_ShowsTheUrlItHolds_AsAViewAndAsAPagePushedByTheApp()
+        {
+            var screen = SignInToTheLakehouse();
+            OpenFromMenu(screen, "House Guide");
+
+            var checkIn = fixture.Tap(screen, "row: Online check-in");
+
+            Assert.Contains("== Online check-in == (back)", checkIn);
+            Assert.Contains("web: https://checkin.example/lakehouse", checkIn);
+
+            var feedback = OpenFromMenu(screen, "Tell us about the app");
+            Assert.Contains("== Tell us about the app == (back)", feedback);
+            Assert.Contains("web: https://forms.example/app-feedback", feedback);
+        }
+    }
+}
