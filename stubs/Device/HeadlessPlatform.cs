@@ -78,6 +78,12 @@ namespace Headless
 
         public static TimeSpan IdleTimeout = TimeSpan.FromSeconds(15);
 
+        /// <summary>
+        /// How long a page whose view model is busy (loading its view on a worker) keeps the screen from
+        /// printing; a page that is always busy (the loading page) prints after it.
+        /// </summary>
+        public static TimeSpan BusyPageGrace = TimeSpan.FromSeconds(8);
+
         public static MainThread MainThread { get; private set; }
 
         /// <summary>
@@ -219,8 +225,9 @@ namespace Headless
                 Thread.Sleep(20);
                 var now = DateTime.UtcNow;
                 // Work handed to the thread pool but not yet started (a loaded machine can hold it back
-                // past the quiet period) is counted as busy too.
-                if (MainThread.IsBusy || MainThread.Completed != completed || Volatile.Read(ref httpRequests) > 0 || ThreadPool.PendingWorkItemCount > 0)
+                // past the quiet period) is counted as busy too, and so is a page still loading its view.
+                if (MainThread.IsBusy || MainThread.Completed != completed || Volatile.Read(ref httpRequests) > 0 || ThreadPool.PendingWorkItemCount > 0
+                    || (now - start < BusyPageGrace && IsShownPageBusy()))
                 {
                     quietSince = now;
                     completed = MainThread.Completed;
@@ -246,6 +253,12 @@ namespace Headless
         public static List<Page> ScreenPages()
         {
             return ShownPages(false);
+        }
+
+        static bool IsShownPageBusy()
+        {
+            var page = shownPages.LastOrDefault();
+            return page != null && page.BindingContext is Core.ViewModel viewModel && viewModel.IsBusy;
         }
 
         static List<Page> ShownPages(bool withDetailUnderMenu)
