@@ -41,6 +41,9 @@ app.MapPost("/api/analytics/track", async (HttpContext context) =>
     return Results.Text("received " + count + " events");
 });
 
+// The events received so far, to look at from outside the app; no token, the app never reads them.
+app.MapGet("/api/analytics/track", () => Json(store.AnalyticsEvents()));
+
 // Multipart: the "data" field is a GuestBookRequest as JSON, the file part (entry.jpg) the photo.
 app.MapPost("/api/guest/guestbook/submit", async (HttpContext context) =>
 {

@@ -360,6 +360,12 @@ public class Store
         return batch.Count;
     }
 
+    public JsonArray AnalyticsEvents()
+    {
+        lock (sync)
+            return new JsonArray(analyticsEvents.Select(e => e?.DeepClone()).ToArray());
+    }
+
     /// <summary>
     /// A simple list of every list item, in any view, whose title holds the keyword.
     /// </summary>

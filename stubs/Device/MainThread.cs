@@ -159,6 +159,19 @@ namespace Headless
             Post(() => { });
         }
 
+        /// <summary>
+        /// For tests: the timers behave as if the time had passed, so those due within it tick now.
+        /// </summary>
+        public void AdvanceTimers(TimeSpan time)
+        {
+            lock (timers)
+            {
+                foreach (var timer in timers)
+                    timer.Due -= time;
+            }
+            Post(() => { });
+        }
+
         static void OriginChanged(AsyncLocalValueChangedArgs<MainThread> change)
         {
             if (!change.ThreadContextChanged)

@@ -71,13 +71,13 @@ namespace Core
 				button.SetBinding (Button.CommandProperty, commandPath);
 			} else {
 				// Without a command path, a tap hands the bound action, the view model and
-				// parentPath to ActionHandler.
+				// parentPath (else the path of the card list holding it) to ActionHandler.
 				button.Clicked += (sender, e) => {
 					// The handler reads CommandParameter at tap time, so a bound action in effect
 					// when tapped is the one handled.
 					Device.BeginInvokeOnMainThread (async () => {
 						var senderButton = (Button)sender;
-						await ActionHandler.HandleAction (senderButton.CommandParameter as BaseAction, senderButton.BindingContext as ViewModel, senderButton, parentPath);
+						await ActionHandler.HandleAction (senderButton.CommandParameter as BaseAction, senderButton.BindingContext as ViewModel, senderButton, parentPath ?? (senderButton.BindingContext as ViewModel)?.ParentViewModel?.Path);
 					});
 				};
 			}

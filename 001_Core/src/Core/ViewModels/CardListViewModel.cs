@@ -155,6 +155,7 @@ namespace Core.ViewModels
 			}
 
 			model.Navigation = Navigation;
+			model.ParentViewModel = this;
 		
 			// The current refresh state is passed on so each card can decide whether to reload its
 			// own remote content.
