@@ -451,7 +451,7 @@ namespace Core
 
         public Page CreateWebPage(string path, string title)
         {
-            return CreateViewPage(null, title, new WebViewDescriptor() { Url =  path, Title = title } );
+            return CreateViewPage(null, title, new WebViewDescriptor() { Url =  path} );
         }
 
         public async Task PushWebPageAsync(string path, string title)

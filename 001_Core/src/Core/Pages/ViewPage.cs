@@ -36,10 +36,11 @@ namespace Core.Pages
 
 		public ViewPage ()
 		{
-			// Both bindings read from the page's binding context, so the descriptor and path
+			// The bindings read from the page's binding context, so the descriptor, path and title
 			// follow the view model without extra wiring.
 			this.SetBinding (ViewDescriptorProperty, "ViewFragmentDescriptor");
 			this.SetBinding (PathProperty, "Path");
+			this.SetBinding (TitleProperty, "Title");
 
 
 
