@@ -44,8 +44,13 @@ namespace Core.Views
             listView.SetBinding(ListView.FooterProperty, ".");
             listView.FooterTemplate = new DataTemplate(() =>
             {
-                // 40 is the footer height kept when there is no "no results" message.
-                return new NoResultsView(40.0);
+                // 40 is the footer height kept when there is no "no results" message. The footer
+                // shows only while no group is listed (none at all, or none for the picked filter).
+                var footer = new NoResultsView(40.0) { IsVisible = false };
+                var empty = new DataTrigger(typeof(NoResultsView)) { Binding = new Binding("Groups.Count"), Value = 0 };
+                empty.Setters.Add(IsVisibleProperty, true);
+                footer.Triggers.Add(empty);
+                return footer;
             });
 
             stackLayout.Children.Add(listView);
