@@ -258,7 +258,10 @@ namespace Headless
         static bool IsShownPageBusy()
         {
             var page = shownPages.LastOrDefault();
-            return page != null && page.BindingContext is Core.ViewModel viewModel && viewModel.IsBusy;
+            // A view page's model is no longer busy once the descriptor is in, but the page still builds
+            // the view and (the root page, on Android) waits before placing it.
+            return page != null && (page.BindingContext is Core.ViewModel viewModel && viewModel.IsBusy
+                || page is Core.Pages.ViewPage viewPage && viewPage.ViewDescriptor != null && viewPage.View?.Parent == null);
         }
 
         static List<Page> ShownPages(bool withDetailUnderMenu)

@@ -136,8 +136,9 @@ namespace Core.Tests
             var favorites = Favorites(screen.Execute("menu"));
             screen.Execute("back");
             var button = Below(screen.Render(), "row: Lakeside Grill");
-            // The server's favourites change after the stay and the screens were cached.
-            screen.Execute("tap " + AppFixture.Number(button, "button:"));
+            // The server's favourites change after the stay and the screens were cached (as from the
+            // guest's other phone: a tap here would drop the stay's cached copy).
+            new Core.Data.ApiServiceClient().Favorite("api/guest/favorites/toggle/lakeside-grill").Wait();
             fixture.Tap(screen, "row: Lakeside Grill");
             screen.Execute("back");
 
