@@ -70,11 +70,6 @@ namespace Core.Tests
             }
         }
 
-        static int FavoritesBadge(string menu)
-        {
-            return int.Parse(Regex.Match(menu, @"row: Favorites \| (-?\d+)").Groups[1].Value);
-        }
-
         [Fact]
         public void CallAction_AsksWithTheNumber_OkDials_CancelDoesNothing()
         {
@@ -188,7 +183,7 @@ namespace Core.Tests
         public void FavoriteAction_TogglesOnTheServer_MovesTheBadge_AndTheFavoritesScreenShowsIt()
         {
             var screen = Stay();
-            var badge = FavoritesBadge(screen.Execute("menu"));
+            var badge = AppFixture.Favorites(screen.Execute("menu"));
             // Opened once, so that its copy is cached.
             Tap(screen, "row: Favorites");
             screen.Execute("back");
@@ -205,7 +200,7 @@ namespace Core.Tests
             Assert.Contains(wasFavorite ? "button: ADD TO FAVORITES" : "button: REMOVE FAVORITE", reopened);
 
             var menu = screen.Execute("menu");
-            Assert.Equal(badge + (wasFavorite ? -1 : 1), FavoritesBadge(menu));
+            Assert.Equal(badge + (wasFavorite ? -1 : 1), AppFixture.Favorites(menu));
             var favorites = Tap(screen, "row: Favorites");
             Assert.Equal(!wasFavorite, favorites.Contains("Ridge Trail"));
         }

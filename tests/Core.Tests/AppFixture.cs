@@ -105,6 +105,27 @@ namespace Core.Tests
         }
 
         /// <summary>
+        /// The page once it shows the text: a page loads its view on a worker, which a busy machine can
+        /// keep past the screen's quiet period, so the screen is waited on a few times more.
+        /// </summary>
+        public static string WaitFor(Screen screen, string expected)
+        {
+            var page = screen.Render();
+            for (var attempt = 0; attempt < 10 && !page.Contains(expected); attempt++)
+                page = screen.Execute(string.Empty);
+            return page;
+        }
+
+        /// <summary>
+        /// The count on the menu's Favorites row.
+        /// </summary>
+        public static int Favorites(string menu)
+        {
+            var line = menu.Split('\n').Last(l => l.Contains("row: Favorites |"));
+            return int.Parse(line.Substring(line.LastIndexOf('|') + 1).Trim());
+        }
+
+        /// <summary>
         /// The number the screen gives the first element whose line contains the text.
         /// </summary>
         public static int Number(string page, string element)

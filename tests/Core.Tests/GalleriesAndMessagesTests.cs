@@ -71,7 +71,7 @@ namespace Core.Tests
 
             // Back on the list, it reloads from the server.
             screen.Execute("back");
-            Assert.Contains("row: " + title + " | ", WaitFor(screen, "row: " + title + " | "));
+            Assert.Contains("row: " + title + " | ", AppFixture.WaitFor(screen, "row: " + title + " | "));
         }
 
         [Fact]
@@ -84,9 +84,9 @@ namespace Core.Tests
 
             var pushed = screen.Execute("push messagecenter");
             Assert.Contains("push: received messagecenter", pushed);
-            Assert.Contains("== Messages == (back)", WaitFor(screen, "== Messages =="));
+            Assert.Contains("== Messages == (back)", AppFixture.WaitFor(screen, "== Messages =="));
             screen.Execute("push messagecenter");
-            Assert.Contains("== Messages == (back)", WaitFor(screen, "== Messages =="));
+            Assert.Contains("== Messages == (back)", AppFixture.WaitFor(screen, "== Messages =="));
 
             Assert.Contains("== My Stay ==", screen.Execute("back"));
         }
@@ -98,11 +98,11 @@ namespace Core.Tests
             Assert.Contains("button: Sign in", screen.Render());
 
             fixture.SignIn(screen);
-            Assert.Contains("== Messages == (back)", WaitFor(screen, "== Messages =="));
+            Assert.Contains("== Messages == (back)", AppFixture.WaitFor(screen, "== Messages =="));
             Assert.Contains("== My Stay ==", screen.Execute("back"));
 
             var restarted = fixture.Start(clean: false, tag: "messagecenter");
-            Assert.Contains("== Messages == (back)", WaitFor(restarted, "== Messages =="));
+            Assert.Contains("== Messages == (back)", AppFixture.WaitFor(restarted, "== Messages =="));
         }
 
         Screen OpenHouseGuide()
@@ -117,19 +117,7 @@ namespace Core.Tests
         string Open(Screen screen, string element, string expected)
         {
             fixture.Tap(screen, element);
-            return WaitFor(screen, expected);
-        }
-
-        /// <summary>
-        /// The page once it shows the text: a page loads its view on a worker, which a busy machine can
-        /// keep past the screen's quiet period, so the screen is waited on a few times more.
-        /// </summary>
-        static string WaitFor(Screen screen, string expected)
-        {
-            var page = screen.Render();
-            for (var attempt = 0; attempt < 10 && !page.Contains(expected); attempt++)
-                page = screen.Execute(string.Empty);
-            return page;
+            return AppFixture.WaitFor(screen, expected);
         }
     }
 }

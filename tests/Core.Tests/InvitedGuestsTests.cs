@@ -24,7 +24,7 @@ namespace Core.Tests
             var sent = Invite(screen, "Ruth", "Lind", "ruth.lind@example.com");
             Assert.Contains("alert: Invite a guest - Ruth Lind has been invited.", sent);
             screen.Execute("answer OK");
-            var list = WaitFor(screen, "ruth.lind@example.com");
+            var list = AppFixture.WaitFor(screen, "ruth.lind@example.com");
             Assert.Contains("== Invited Guests ==", list);
             Assert.Contains("ruth.lind@example.com", list);
 
@@ -46,7 +46,7 @@ namespace Core.Tests
             fixture.Tap(screen, "button: Invite a guest");
 
             fixture.Tap(screen, "button: Choose from contacts");
-            var contacts = WaitFor(screen, "# G");
+            var contacts = AppFixture.WaitFor(screen, "# G");
             Assert.Contains("# A\n[2] row: Sofia Adams\n# B\n[3] row: Anna Baker\n[4] row: Tom Brown\n# G", contacts);
             Assert.DoesNotContain("Plumber", contacts);
             Assert.DoesNotContain("Mom", contacts);
@@ -114,7 +114,7 @@ namespace Core.Tests
             fixture.SignIn(screen);
             screen.Execute("menu");
             fixture.Tap(screen, "row: Invited Guests");
-            WaitFor(screen, "button: Invite a guest");
+            AppFixture.WaitFor(screen, "button: Invite a guest");
             return screen;
         }
 
@@ -139,18 +139,6 @@ namespace Core.Tests
         {
             var after = string.Join("\n", page.Split('\n').SkipWhile(l => !l.Contains(email)));
             return AppFixture.Number(after, "button: Remove");
-        }
-
-        /// <summary>
-        /// The page once it shows the text: a page loads its view on a worker, which a busy machine can
-        /// keep past the screen's quiet period, so the screen is waited on a few times more.
-        /// </summary>
-        static string WaitFor(Screen screen, string expected)
-        {
-            var page = screen.Render();
-            for (var attempt = 0; attempt < 10 && !page.Contains(expected); attempt++)
-                page = screen.Execute(string.Empty);
-            return page;
         }
     }
 }

@@ -133,7 +133,7 @@ namespace Core.Tests
         {
             var screen = fixture.Start();
             fixture.SignIn(screen);
-            var favorites = Favorites(screen.Execute("menu"));
+            var favorites = AppFixture.Favorites(screen.Execute("menu"));
             screen.Execute("back");
             var button = Below(screen.Render(), "row: Lakeside Grill");
             // The server's favourites change after the stay and the screens were cached (as from the
@@ -149,7 +149,7 @@ namespace Core.Tests
             screen.Execute("resume");
             screen.Execute("menu");
             Assert.Equal(button, Below(fixture.Tap(screen, "row: My Stay"), "row: Lakeside Grill"));
-            Assert.Equal(favorites, Favorites(screen.Execute("menu")));
+            Assert.Equal(favorites, AppFixture.Favorites(screen.Execute("menu")));
             screen.Execute("back");
 
             screen.Execute("online");
@@ -158,7 +158,7 @@ namespace Core.Tests
             screen.Execute("resume");
             screen.Execute("menu");
             fixture.Tap(screen, "row: My Stay");
-            Assert.NotEqual(favorites, Favorites(screen.Execute("menu")));
+            Assert.NotEqual(favorites, AppFixture.Favorites(screen.Execute("menu")));
             screen.Execute("back");
             screen.Execute("tap " + AppFixture.Number(refreshed, "button:"));
         }
@@ -173,15 +173,6 @@ namespace Core.Tests
             {
                 return null;
             }
-        }
-
-        /// <summary>
-        /// The count on the menu's Favorites row.
-        /// </summary>
-        static int Favorites(string page)
-        {
-            var line = page.Split('\n').Last(l => l.Contains("row: Favorites |"));
-            return int.Parse(line.Substring(line.LastIndexOf('|') + 1).Trim());
         }
 
         /// <summary>
