@@ -60,11 +60,6 @@ namespace Headless
 
     public class PushService : IPushService
     {
-        /// <summary>
-        /// The alias the app registered for pushes; null when unregistered.
-        /// </summary>
-        public string Alias { get; private set; }
-
         public void Init(string key, string secret)
         {
             HeadlessPlatform.Print("push: initialised");
@@ -72,13 +67,11 @@ namespace Headless
 
         public void Register(string alias)
         {
-            Alias = alias;
             HeadlessPlatform.Print("push: registered " + alias);
         }
 
         public void Unregister()
         {
-            Alias = null;
             HeadlessPlatform.Print("push: unregistered");
         }
 

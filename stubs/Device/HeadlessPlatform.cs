@@ -1,11 +1,12 @@
 // Stand-in for the Xamarin.Forms Android platform (Forms.Init and the platform's page handling): sets
 // up Xamarin.Forms without renderers, keeps the shown pages appearing and platform-enabled as a
-// platform would, collects the alerts, action sheets and prompts the pages ask for, and tells when
+// platform would, collects the alerts and action sheets the pages ask for, and tells when
 // the app has gone quiet so that the screen can be printed.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reactive;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -33,29 +34,6 @@ namespace Headless
 
     public static class HeadlessPlatform
     {
-        class Observer<T> : IObserver<T>
-        {
-            readonly Action<T> next;
-
-            public Observer(Action<T> next)
-            {
-                this.next = next;
-            }
-
-            public void OnNext(T value)
-            {
-                next(value);
-            }
-
-            public void OnError(Exception error)
-            {
-            }
-
-            public void OnCompleted()
-            {
-            }
-        }
-
         static readonly object subscriber = new object();
         static readonly StringBuilder output = new StringBuilder();
         static readonly List<object> dialogs = new List<object>();
@@ -87,11 +65,6 @@ namespace Headless
         public static MainThread MainThread { get; private set; }
 
         /// <summary>
-        /// Set when the app asks the platform to quit.
-        /// </summary>
-        public static bool QuitRequested { get; set; }
-
-        /// <summary>
         /// What Forms.Init does on a phone: must run before the Application is created. Called again (a
         /// test's next app), it starts afresh on the same main thread.
         /// </summary>
@@ -110,21 +83,21 @@ namespace Headless
                 };
                 MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName, (page, arguments) => AddDialog(arguments));
                 MessagingCenter.Subscribe<Page, ActionSheetArguments>(subscriber, Page.ActionSheetSignalName, (page, arguments) => AddDialog(arguments));
-                MessagingCenter.Subscribe<Page, PromptArguments>(subscriber, Page.PromptSignalName, (page, arguments) => AddDialog(arguments));
-                DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
+                DiagnosticListener.AllListeners.Subscribe(Observer.Create<DiagnosticListener>(listener =>
                 {
                     if (listener.Name == "HttpHandlerDiagnosticListener")
-                        listener.Subscribe(new Observer<KeyValuePair<string, object>>(CountHttpRequest), name => name == "System.Net.Http.Request" || name == "System.Net.Http.Response");
+                        listener.Subscribe(Observer.Create<KeyValuePair<string, object>>(CountHttpRequest), name => name == "System.Net.Http.Request" || name == "System.Net.Http.Response");
                 }));
             }
-            // A new start of the phone: nothing shown, asked or printed yet.
+            // A new start of the phone: nothing shown, asked or printed yet, and no timer of the app
+            // started before it ticks.
+            MainThread.DropAppTimers();
             lock (dialogs)
             {
                 dialogs.Clear();
             }
             TakeOutput();
             shownPages = new List<Page>();
-            QuitRequested = false;
             Device.PlatformServices = new HeadlessPlatformServices();
             Device.Info = new HeadlessDeviceInfo(screenSize);
             Device.SetIdiom(TargetIdiom.Phone);
@@ -170,7 +143,7 @@ namespace Headless
         }
 
         /// <summary>
-        /// Alerts, action sheets, prompts and questions waiting for an answer, oldest first.
+        /// Alerts, action sheets and questions waiting for an answer, oldest first.
         /// </summary>
         public static List<object> PendingDialogs()
         {
@@ -346,11 +319,6 @@ namespace Headless
             else if (page is NavigationPage)
             {
                 foreach (var child in ((NavigationPage)page).Navigation.NavigationStack)
-                    EnablePlatform(child);
-            }
-            else if (page is MultiPage<Page>)
-            {
-                foreach (var child in ((MultiPage<Page>)page).Children)
                     EnablePlatform(child);
             }
         }

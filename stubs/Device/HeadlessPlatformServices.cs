@@ -109,8 +109,6 @@ namespace Headless
 
         public void QuitApplication()
         {
-            HeadlessPlatform.Print("quit");
-            HeadlessPlatform.QuitRequested = true;
         }
 
         /// <summary>

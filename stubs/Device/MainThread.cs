@@ -160,6 +160,18 @@ namespace Headless
         }
 
         /// <summary>
+        /// Drops the timers that the app started; the animation ticker's, which Xamarin.Forms keeps for
+        /// the whole process, stays.
+        /// </summary>
+        public void DropAppTimers()
+        {
+            lock (timers)
+            {
+                timers.RemoveAll(t => !t.KeepsBusy);
+            }
+        }
+
+        /// <summary>
         /// For tests: the timers behave as if the time had passed, so those due within it tick now.
         /// </summary>
         public void AdvanceTimers(TimeSpan time)

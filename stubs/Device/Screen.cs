@@ -1,6 +1,6 @@
 // Stand-in for the phone's screen and touch input: prints the page on screen as text (title,
 // toolbar, elements in order, numbered where they take input, and the dialogs waiting for an
-// answer) and plays the user's part from one-line commands. See DESIGN.md "The screen and its commands".
+// answer) and plays the user's part from one-line commands. See the README's "Run" section.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -168,14 +168,10 @@ namespace Headless
 
             if (target is Button)
                 ((IButtonController)target).SendClicked();
-            else if (target is ImageButton)
-                ((ImageButton)target).SendClicked();
             else if (target is ToolbarItem)
                 ((IMenuItemController)target).Activate();
             else if (target is Switch)
                 ((Switch)target).IsToggled = !((Switch)target).IsToggled;
-            else if (target is CheckBox)
-                ((CheckBox)target).IsChecked = !((CheckBox)target).IsChecked;
             else if (target is Pin)
                 ((Pin)target).SendClicked();
             else if (target is Row)
@@ -296,8 +292,7 @@ namespace Headless
         }
 
         /// <summary>
-        /// Answers the oldest dialog: an alert or action sheet with one of its buttons, a prompt with
-        /// the text (no text cancels it).
+        /// Answers the oldest dialog, an alert or action sheet, with one of its buttons.
         /// </summary>
         string Answer(string text)
         {
@@ -307,7 +302,6 @@ namespace Headless
 
             var alert = dialog as AlertArguments;
             var sheet = dialog as ActionSheetArguments;
-            var prompt = dialog as PromptArguments;
             if (alert != null)
             {
                 if (Same(text, alert.Accept))
@@ -323,10 +317,6 @@ namespace Headless
                 if (button == null)
                     return "? answer one of: " + string.Join(", ", SheetButtons(sheet));
                 sheet.SetResult(button);
-            }
-            else if (prompt != null)
-            {
-                prompt.SetResult(text.Length > 0 ? text : null);
             }
             HeadlessPlatform.CloseDialog(dialog);
             return null;
@@ -396,9 +386,6 @@ namespace Headless
             var sheet = dialog as ActionSheetArguments;
             if (sheet != null)
                 return "sheet: " + Join(sheet.Title) + " (answer " + string.Join(" or ", SheetButtons(sheet)) + ")";
-            var prompt = dialog as PromptArguments;
-            if (prompt != null)
-                return "prompt: " + Join(prompt.Title, prompt.Message) + " (answer with the text, or answer alone to cancel)";
             return ((LineQuestion)dialog).Text;
         }
 
@@ -434,15 +421,10 @@ namespace Headless
                 var button = (Button)element;
                 text.AppendLine(indent + Number(button) + "button: " + (Clean(button.Text).Length > 0 ? Clean(button.Text) : ImageName(button.ImageSource)) + Disabled(button));
             }
-            else if (element is ImageButton)
-            {
-                text.AppendLine(indent + Number(element) + "button: " + ImageName(((ImageButton)element).Source) + Disabled(visual));
-            }
             else if (element is Entry)
             {
                 var entry = (Entry)element;
-                var value = entry.IsPassword ? new string('*', (entry.Text ?? string.Empty).Length) : entry.Text;
-                text.AppendLine(indent + Number(entry) + "entry" + Placeholder(entry.Placeholder) + ": " + value + Disabled(entry));
+                text.AppendLine(indent + Number(entry) + "entry" + Placeholder(entry.Placeholder) + ": " + entry.Text + Disabled(entry));
             }
             else if (element is Editor)
             {
@@ -457,10 +439,6 @@ namespace Headless
             else if (element is Switch)
             {
                 text.AppendLine(indent + Number(element) + "switch: " + (((Switch)element).IsToggled ? "on" : "off") + Disabled(visual));
-            }
-            else if (element is CheckBox)
-            {
-                text.AppendLine(indent + Number(element) + "check: " + (((CheckBox)element).IsChecked ? "on" : "off") + Disabled(visual));
             }
             else if (element is DatePicker)
             {
@@ -487,7 +465,7 @@ namespace Headless
             else if (element is WebView)
             {
                 var source = ((WebView)element).Source;
-                text.AppendLine(indent + "web: " + (source is UrlWebViewSource ? ((UrlWebViewSource)source).Url : source is HtmlWebViewSource ? StripHtml(((HtmlWebViewSource)source).Html) : string.Empty));
+                text.AppendLine(indent + "web: " + (source is UrlWebViewSource ? ((UrlWebViewSource)source).Url : string.Empty));
             }
             else if (element is Image)
             {
@@ -568,10 +546,6 @@ namespace Headless
         {
             if (cell is TextCell)
                 return Join(((TextCell)cell).Text, ((TextCell)cell).Detail);
-            if (cell is SwitchCell)
-                return Join(((SwitchCell)cell).Text, ((SwitchCell)cell).On ? "on" : "off");
-            if (cell is EntryCell)
-                return Join(((EntryCell)cell).Label, ((EntryCell)cell).Text);
             if (cell is ViewCell && ((ViewCell)cell).View != null)
                 return Texts(((ViewCell)cell).View);
             return string.Empty;

@@ -14,15 +14,15 @@ namespace Akavache
 {
     public interface IBlobCache
     {
-        IObservable<Unit> Insert(string key, string value, DateTimeOffset? absoluteExpiration = null);
+        IObservable<Unit> Insert(string key, string value);
 
         /// <summary>
-        /// Fails with KeyNotFoundException when the key is missing or expired.
+        /// Fails with KeyNotFoundException when the key is missing.
         /// </summary>
         IObservable<string> Get(string key);
 
         /// <summary>
-        /// Null when the key is missing or expired.
+        /// Null when the key is missing.
         /// </summary>
         IObservable<DateTimeOffset?> GetCreatedAt(string key);
 
@@ -57,9 +57,9 @@ namespace Akavache
     {
         static readonly JsonSerializerSettings settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.None };
 
-        public static IObservable<Unit> InsertObject<T>(this IBlobCache blobCache, string key, T value, DateTimeOffset? absoluteExpiration = null)
+        public static IObservable<Unit> InsertObject<T>(this IBlobCache blobCache, string key, T value)
         {
-            return blobCache.Insert(key, JsonConvert.SerializeObject(value, settings), absoluteExpiration);
+            return blobCache.Insert(key, JsonConvert.SerializeObject(value, settings));
         }
 
         public static IObservable<T> GetObject<T>(this IBlobCache blobCache, string key)
@@ -70,15 +70,15 @@ namespace Akavache
         /// <summary>
         /// A missing key is fetched and stored; the fetch runs when the result is subscribed to.
         /// </summary>
-        public static IObservable<T> GetOrFetchObject<T>(this IBlobCache blobCache, string key, Func<Task<T>> fetchFunc, DateTimeOffset? absoluteExpiration = null)
+        public static IObservable<T> GetOrFetchObject<T>(this IBlobCache blobCache, string key, Func<Task<T>> fetchFunc)
         {
             return blobCache.GetObject<T>(key).Catch<T, KeyNotFoundException>(missing =>
-                Observable.FromAsync(fetchFunc).SelectMany(value => blobCache.InsertObject(key, value, absoluteExpiration).Select(unit => value)));
+                Observable.FromAsync(fetchFunc).SelectMany(value => blobCache.InsertObject(key, value).Select(unit => value)));
         }
 
-        public static IObservable<T> GetOrCreateObject<T>(this IBlobCache blobCache, string key, Func<T> fetchFunc, DateTimeOffset? absoluteExpiration = null)
+        public static IObservable<T> GetOrCreateObject<T>(this IBlobCache blobCache, string key, Func<T> fetchFunc)
         {
-            return blobCache.GetOrFetchObject(key, () => Task.FromResult(fetchFunc()), absoluteExpiration);
+            return blobCache.GetOrFetchObject(key, () => Task.FromResult(fetchFunc()));
         }
 
         /// <summary>
@@ -86,20 +86,15 @@ namespace Akavache
         /// runs when there is no cached value or fetchPredicate(createdAt) is true. It runs once, at the
         /// first subscription; later subscribers get the values replayed.
         /// </summary>
-        public static IObservable<T> GetAndFetchLatest<T>(this IBlobCache blobCache, string key, Func<Task<T>> fetchFunc, Func<DateTimeOffset, bool> fetchPredicate = null, DateTimeOffset? absoluteExpiration = null, bool shouldInvalidateOnError = false, Func<T, bool> cacheValidationPredicate = null)
+        public static IObservable<T> GetAndFetchLatest<T>(this IBlobCache blobCache, string key, Func<Task<T>> fetchFunc, Func<DateTimeOffset, bool> fetchPredicate = null)
         {
             var cached = Observable.Defer(() => blobCache.GetObject<T>(key))
                 .Catch<T, KeyNotFoundException>(missing => Observable.Empty<T>());
 
             var fetched = Observable.Defer(() => blobCache.GetCreatedAt(key))
                 .Where(createdAt => createdAt == null || fetchPredicate == null || fetchPredicate(createdAt.Value))
-                .SelectMany(createdAt => Observable.FromAsync(fetchFunc)
-                    .Catch<T, Exception>(error => shouldInvalidateOnError
-                        ? blobCache.Invalidate(key).SelectMany(unit => Observable.Throw<T>(error))
-                        : Observable.Throw<T>(error)))
-                .SelectMany(value => cacheValidationPredicate != null && !cacheValidationPredicate(value)
-                    ? Observable.Return(value)
-                    : blobCache.InsertObject(key, value, absoluteExpiration).Select(unit => value));
+                .SelectMany(createdAt => Observable.FromAsync(fetchFunc))
+                .SelectMany(value => blobCache.InsertObject(key, value).Select(unit => value));
 
             return cached.Concat(fetched).Replay().AutoConnect();
         }
@@ -120,11 +115,11 @@ namespace Akavache
             this.folder = folder;
         }
 
-        public IObservable<Unit> Insert(string key, string value, DateTimeOffset? absoluteExpiration = null)
+        public IObservable<Unit> Insert(string key, string value)
         {
             return Run(() =>
             {
-                var entry = new CacheEntry { CreatedAt = DateTimeOffset.Now, ExpiresAt = absoluteExpiration, Value = value };
+                var entry = new CacheEntry { CreatedAt = DateTimeOffset.Now, Value = value };
                 Directory.CreateDirectory(folder);
                 File.WriteAllText(GetFilePath(key), JsonConvert.SerializeObject(entry));
                 entries[key] = entry;
@@ -192,7 +187,7 @@ namespace Akavache
         }
 
         /// <summary>
-        /// The entry from memory, else from its file; an expired entry is removed. Called under the lock.
+        /// The entry from memory, else from its file. Called under the lock.
         /// </summary>
         CacheEntry Find(string key)
         {
@@ -205,12 +200,6 @@ namespace Akavache
 
                 entry = JsonConvert.DeserializeObject<CacheEntry>(File.ReadAllText(path));
                 entries[key] = entry;
-            }
-
-            if (entry.ExpiresAt != null && entry.ExpiresAt <= DateTimeOffset.Now)
-            {
-                Remove(key);
-                return null;
             }
 
             return entry;
@@ -236,7 +225,6 @@ namespace Akavache
         sealed class CacheEntry
         {
             public DateTimeOffset CreatedAt { get; set; }
-            public DateTimeOffset? ExpiresAt { get; set; }
             public string Value { get; set; }
         }
     }

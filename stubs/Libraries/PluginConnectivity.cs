@@ -1,18 +1,8 @@
 // Stand-in for Plugin.Connectivity (the phone's network state): one instance whose IsConnected is set
 // by the stand-in screen's offline/online commands and by tests. Connected by default.
-namespace Plugin.Connectivity.Abstractions
-{
-    public interface IConnectivity
-    {
-        bool IsConnected { get; }
-    }
-}
-
 namespace Plugin.Connectivity
 {
-    using Plugin.Connectivity.Abstractions;
-
-    public class ConnectivityImplementation : IConnectivity
+    public class ConnectivityImplementation
     {
         volatile bool isConnected = true;
 

@@ -22,20 +22,13 @@ namespace Plugin.Contacts.Abstractions
         public string LastName { get; set; }
         public List<Email> Emails { get; set; }
     }
-
-    public interface IContacts
-    {
-        Task<bool> RequestPermission();
-        bool PreferContactAggregation { get; set; }
-        IQueryable<Contact> Contacts { get; }
-    }
 }
 
 namespace Plugin.Contacts
 {
     using Plugin.Contacts.Abstractions;
 
-    public class ContactsImplementation : IContacts
+    public class ContactsImplementation
     {
         public ContactsImplementation()
         {

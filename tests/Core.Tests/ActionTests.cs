@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Headless;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
@@ -254,14 +255,23 @@ namespace Core.Tests
         public void Analytics_TrackedEventsReachTheServerAtTheNext120SecondFlush()
         {
             var screen = Stay();
+            // The app's own flush sends what is queued so far.
+            HeadlessPlatform.MainThread.AdvanceTimers(TimeSpan.FromSeconds(120));
+            screen.Execute(string.Empty);
             var before = CallEventsReceived();
 
             Tap(screen, "button: CALL US");
             screen.Execute("answer Cancel");
+            Assert.Equal(before, CallEventsReceived());
             HeadlessPlatform.MainThread.AdvanceTimers(TimeSpan.FromSeconds(120));
-            screen.Execute(string.Empty);
 
-            Assert.True(CallEventsReceived() > before);
+            var received = CallEventsReceived();
+            for (var attempt = 0; attempt < 50 && received == before; attempt++)
+            {
+                Thread.Sleep(100);
+                received = CallEventsReceived();
+            }
+            Assert.Equal(before + 1, received);
         }
 
         int CallEventsReceived()

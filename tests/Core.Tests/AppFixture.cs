@@ -54,9 +54,13 @@ namespace Core.Tests
 
         /// <summary>
         /// Starts the app as Program does. A clean start is a new phone: no cache, no kept identity, online.
+        /// The app started before is quit first, as the screen's quit does, so that its unsent events go
+        /// to the cache and not on to this app.
         /// </summary>
         public Screen Start(bool clean = true, string tag = null, string page = null)
         {
+            if (Application.Current != null)
+                HeadlessPlatform.Invoke(() => Application.Current.SendSleep());
             HeadlessPlatform.Init(ScreenSize);
             DeviceServices.Register();
             if (clean)

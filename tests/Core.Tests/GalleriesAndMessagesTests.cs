@@ -39,8 +39,7 @@ namespace Core.Tests
             Assert.Contains("[4] row: Bedroom\n", gallery);
             Assert.Contains("# Outside\n[6] row: Dock | Sunset", gallery);
 
-            // A tapped row is its first photo.
-            var viewer = fixture.Tap(screen, "row: Bedroom");
+            var viewer = fixture.Tap(screen, "tap: Bedroom");
             Assert.Contains("(modal)", viewer);
             Assert.Contains("3 / 5", viewer);
             Assert.Contains("4 / 5", fixture.Tap(screen, "button: ›"));

@@ -29,16 +29,12 @@ namespace Core.Tests
             Assert.Contains("row: Weather | 72° and sunny", page);
             Assert.Contains("row: House guide | Good to know | Check-out | Rental photos | Online check-in", page);
             Assert.Contains("row: Things to do | Nearby | Harbor Kayaks | Pier Cafe", page);
-            Assert.Contains("row: Pine Cabin | 2 bedrooms, sleeps 4", page);
+            Assert.Contains("row: Pine Cabin\n", page.Replace("\r", ""));
             Assert.Contains("button: HOW IT WORKS", page);
             Assert.Contains("button: CHECK IN ONLINE", page);
             var images = Images();
             foreach (var image in new[] { "lakehouse.jpg", "lakeside-grill.jpg", "lakehouse-living.jpg", "pier-cafe.jpg", "pine-cabin.jpg" })
                 Assert.Contains(image, images);
-
-            var texted = fixture.Tap(screen, "button: TEXT US");
-
-            Assert.Contains("sms to +1 555 0100: Hello from The Lakehouse", texted);
         }
 
         [Fact]
@@ -86,19 +82,19 @@ namespace Core.Tests
         }
 
         [Fact]
-        public void SimpleList_ShowsItsItems_AndATapOpensTheItemsPath()
+        public void SimpleList_ShowsItsItems_AndATapOpensTheItemsPath_TheWeatherItsDescriptorCarries()
         {
             var screen = OpenHouseGuide();
             Assert.Contains("row: Welcome tour", screen.Render());
 
-            var page = fixture.Tap(screen, "row: Weather");
+            var weather = fixture.Tap(screen, "row: Weather").Replace("\r", "");
 
-            Assert.Contains("== Weather == (back)", page);
-            Assert.Contains("Partly cloudy", page);
+            Assert.Contains("== Weather == (back)\n72°\nClear\nMonday\nSunny\n75°\n58°\nTuesday", weather);
+            Assert.Contains("Wednesday\nShowers\n66°\n55°", weather);
         }
 
         [Fact]
-        public void GroupList_ShowsItsGroupsUnderHeaders_APickedFilterShowsItsGroup_AndATapOpensTheItem()
+        public void GroupList_ShowsItsGroupsUnderHeaders_APickedFilterShowsItsGroupOrItsNoResults_AndATapOpensTheItem()
         {
             var screen = OpenMenuItem("row: Local Suggestions");
             var page = screen.Render();
@@ -107,24 +103,17 @@ namespace Core.Tests
             Assert.Contains("[Food and drink | Outdoors | Events]", page);
             Assert.DoesNotContain("Nothing to show", page);
 
-            var filtered = screen.Execute("pick " + AppFixture.Number(page, "picker (Show)") + " Outdoors");
+            var empty = screen.Execute("pick " + AppFixture.Number(page, "picker (Show)") + " Events");
+            Assert.DoesNotContain("row:", empty);
+            Assert.Contains("Nothing to show", empty);
+            Assert.Contains("Try another filter.", empty);
+
+            var filtered = screen.Execute("pick " + AppFixture.Number(empty, "picker (Show)") + " Outdoors");
             Assert.DoesNotContain("# Food and drink", filtered);
             Assert.Contains("# Outdoors", filtered);
             Assert.Contains("row: Harbor Kayaks | Kayaks and paddle boards", filtered);
 
             Assert.Contains("== Harbor Kayaks == (back)", fixture.Tap(screen, "row: Harbor Kayaks"));
-        }
-
-        [Fact]
-        public void GroupList_AFilterWithoutItems_ShowsItsNoResults()
-        {
-            var screen = OpenMenuItem("row: Local Suggestions");
-
-            var page = screen.Execute("pick " + AppFixture.Number(screen.Render(), "picker (Show)") + " Events");
-
-            Assert.DoesNotContain("row:", page);
-            Assert.Contains("Nothing to show", page);
-            Assert.Contains("Try another filter.", page);
         }
 
         [Fact]

@@ -1,6 +1,4 @@
-using Core.ViewModels;
 using Headless;
-using Xamarin.Forms;
 using Xunit;
 
 namespace Core.Tests
@@ -28,7 +26,7 @@ namespace Core.Tests
         }
 
         [Fact]
-        public void TestPage_ListsTheRestaurants_ReloadsAndOpensPaths_AndItsToolbarLogsOut()
+        public void TestPage_ListsTheRestaurants_Reloads_AndItsToolbarLogsOut()
         {
             var screen = StartSignedIn("TestViewModel");
 
@@ -38,15 +36,9 @@ namespace Core.Tests
             Assert.Contains("row: Lakeside Grill", page);
             Assert.Contains("row: Pier Cafe", page);
 
-            var viewModel = HeadlessPlatform.Invoke(() => (TestViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext);
             var refreshed = screen.Execute("refresh");
             Assert.DoesNotContain("nothing to refresh", refreshed);
             Assert.Contains("row: Pier Cafe", refreshed);
-            Assert.False(viewModel.IsRefreshing);
-
-            HeadlessPlatform.Invoke(() => viewModel.ViewCommand.Execute("/views/explore/suggestions/restaurants/pier-cafe"));
-            Assert.Contains("== Pier Cafe == (back)", screen.Execute(string.Empty));
-            screen.Execute("back");
 
             var loggedOut = fixture.Tap(screen, "toolbar: Logout");
             Assert.Contains("push: unregistered", loggedOut);

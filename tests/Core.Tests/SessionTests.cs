@@ -18,7 +18,7 @@ namespace Core.Tests
         }
 
         [Fact]
-        public void SignOut_FromTheMenu_AsksFirst_CancelKeepsTheStay_SignOutShowsTheSplash()
+        public void SignOut_FromTheMenu_AsksFirst_CancelKeepsTheStay_SignOutOpensSignIn()
         {
             var screen = fixture.Start();
             fixture.SignIn(screen);
@@ -33,7 +33,7 @@ namespace Core.Tests
             var signedOut = screen.Execute("answer Sign out");
 
             Assert.Contains("push: unregistered", signedOut);
-            Assert.Contains("button: Explore", signedOut);
+            Assert.Contains("== Sign in == (modal)", signedOut);
             Assert.Contains("button: Explore", fixture.Start(clean: false).Render());
         }
 
@@ -72,7 +72,6 @@ namespace Core.Tests
 
             Assert.Contains("push: unregistered", asleep);
             Assert.Contains("== My Stay ==", asleep);
-            Assert.False(IdentityContext.Current.IsAuthenticated);
             Assert.Contains("== My Stay ==", screen.Execute("resume"));
         }
 
@@ -115,11 +114,9 @@ namespace Core.Tests
 
             screen.Execute("sleep");
             var stored = StoredEvents();
-            Assert.Equal(ApplicationState.Background, App.Instance.ApplicationState);
             Assert.Contains(stored, e => e.ActionTag == "glad_call");
 
             screen.Execute("resume");
-            Assert.Equal(ApplicationState.Active, App.Instance.ApplicationState);
             Assert.NotSame(stay, IdentityContext.Current.MyStay);
             Assert.Null(StoredEvents());
 

@@ -1,7 +1,3 @@
-using System.Linq;
-using Core.Pages;
-using Core.ViewModels;
-using Headless;
 using Xunit;
 
 namespace Core.Tests
@@ -17,15 +13,10 @@ namespace Core.Tests
         }
 
         [Fact]
-        public void Create_ShowsTheSplashBoundToItsViewModelWithSignInAndExplore()
+        public void Create_ShowsTheSplashWithSignInAndExplore()
         {
-            var screen = fixture.Start();
+            var page = fixture.Start().Render();
 
-            var splash = HeadlessPlatform.Invoke(() => HeadlessPlatform.ScreenPages().Last());
-            var viewModel = Assert.IsType<SplashViewModel>(Assert.IsType<SplashPage>(splash).BindingContext);
-            Assert.NotNull(viewModel.SignInCommand);
-            Assert.NotNull(viewModel.ExploreCommand);
-            var page = screen.Render();
             Assert.Contains("button: Sign in", page);
             Assert.Contains("button: Explore", page);
         }

@@ -38,10 +38,6 @@ namespace Core
 
 		public MyAreas MyAreas { get; private set; }
 
-		public bool HasViewedWalkthrough {
-			get { return SecureStore.Get<bool> (WalkthroughKey, ServiceId); }
-		}
-
 		static ISecureStore SecureStore {
 			get { return DependencyService.Get<ISecureStore> (); }
 		}

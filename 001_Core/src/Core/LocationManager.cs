@@ -1,7 +1,7 @@
 namespace Core
 {
 	/// <summary>
-	/// Held by App.Location; nothing asks it for a location yet.
+	/// Held by App.Location; nothing asks it for a location.
 	/// </summary>
 	public class LocationManager
 	{

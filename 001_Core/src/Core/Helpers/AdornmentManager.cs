@@ -11,9 +11,7 @@ namespace Core.Helpers
 	public class AdornmentManager
 	{
 		static Dictionary<string, string> PathKeys = new Dictionary<string, string> {
-			{ "favorite", "favorites_view" },
-			{ "guestbook", "glad_guestbook_list" },
-			{ "message", "my_message_view" }
+			{ "favorite", "favorites_view" }
 		};
 
 		public AdornmentManager ()

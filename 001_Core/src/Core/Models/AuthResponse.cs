@@ -14,8 +14,6 @@ namespace Core.Models
 
         public string access_token { get; set; }
 
-        public string token_type { get; set; }
-
         public MyStay MyStay { get; set; }
     }
 }

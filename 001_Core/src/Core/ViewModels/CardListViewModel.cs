@@ -125,8 +125,8 @@ namespace Core.ViewModels
 		{
 			ViewModel model = null;
 
-			// Unknown renderer names fall back to the image-left style, so model is never null
-			// after the switch.
+			// Unknown renderer names, and "card-view-unit", fall back to the image-left style, so
+			// model is never null after the switch.
 			switch (li.Renderer) {
 			case "card-view-image-left":
 				model = new CardViewImageLeftModel{ ViewFragmentDescriptor = li};
@@ -144,7 +144,7 @@ namespace Core.ViewModels
 				model = new CardViewImageTopListModel{ ViewFragmentDescriptor = li};
 				break;
 			case "card-view-unit":
-				model = new CardViewUnitModel{ ViewFragmentDescriptor = li};
+				model = new CardViewImageLeftModel{ ViewFragmentDescriptor = li};
 				break;
 			case "card-view-horizontal-list":
 				model = new CardViewHorizontalListModel{ ViewFragmentDescriptor = li};

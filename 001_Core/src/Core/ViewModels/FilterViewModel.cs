@@ -3,13 +3,11 @@ using Glad.Api.Models;
 namespace Core.ViewModels
 {
 	/// <summary>
-	/// The filter groups offered above a list and the one picked; FilterPicker binds FilterGroups
-	/// and SelectedFilter.
+	/// The filter groups offered above a list.
 	/// </summary>
 	public class FilterViewModel : ObservableObject
 	{
 		FilterGroups _FilterGroups;
-		FilterGroup _SelectedFilter;
 
 		public FilterViewModel ()
 		{
@@ -23,16 +21,6 @@ namespace Core.ViewModels
 
 				SetProperty (ref _FilterGroups, value);
 				NotifyPropertyChanged ("HasItems");
-			}
-		}
-
-		public FilterGroup SelectedFilter {
-			get { return _SelectedFilter; }
-			set {
-				if (_SelectedFilter == value)
-					return;
-
-				SetProperty (ref _SelectedFilter, value);
 			}
 		}
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Core.Pages;
@@ -18,7 +17,6 @@ namespace Core.ViewModels
     public class GalleryViewModel : ViewPageViewModel<GalleryViewDescriptor>
     {
         private ObservableCollection<GroupItemViewModel<GalleryRowViewModel>> _Groups;
-        private GalleryRowViewModel _SelectedItem;
         private Command _ItemSelectedCommand;
 
         public GalleryViewModel()
@@ -58,17 +56,6 @@ namespace Core.ViewModels
             }
         }
 
-        public GalleryRowViewModel SelectedItem
-        {
-            get { return _SelectedItem; }
-            set
-            {
-                if (_SelectedItem == value) return;
-
-                SetProperty(ref _SelectedItem, value);
-            }
-        }
-
         public Command ItemSelectedCommand
         {
             get { return _ItemSelectedCommand ?? (_ItemSelectedCommand = new Command(async p => await ExecuteItemSelectedCommand(p))); }
@@ -104,20 +91,6 @@ namespace Core.ViewModels
                 {
                     Device.OpenUri(new Uri(item.Full));
                 }
-            }
-        }
-
-        protected override void OnPropertyChanged(PropertyChangedEventArgs e)
-        {
-            base.OnPropertyChanged(e);
-
-            // A tapped row opens its first item; the selection is cleared so the row can be tapped
-            // again.
-            if (e.PropertyName == nameof(SelectedItem) && SelectedItem != null)
-            {
-                var row = SelectedItem;
-                SelectedItem = null;
-                ItemSelectedCommand.Execute(row.Item1);
             }
         }
     }

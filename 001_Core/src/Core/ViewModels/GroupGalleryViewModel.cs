@@ -15,7 +15,6 @@ namespace Core.ViewModels
     {
         private ObservableCollection<GroupItemViewModel<GalleryRowViewModel>> _Groups;
         private Command _ItemSelectedCommand;
-        private GalleryRowViewModel _SelectedItem;
 
         public GroupGalleryViewModel()
         {
@@ -64,30 +63,6 @@ namespace Core.ViewModels
                 if (_Groups == value) return;
 
                 SetProperty(ref _Groups, value, "Groups");
-            }
-        }
-
-        public GalleryRowViewModel SelectedItem
-        {
-            get { return _SelectedItem; }
-            set
-            {
-                if (_SelectedItem == value) return;
-
-                SetProperty(ref _SelectedItem, value, "SelectedItem");
-            }
-        }
-
-        protected override void OnPropertyChanged(System.ComponentModel.PropertyChangedEventArgs e)
-        {
-            base.OnPropertyChanged(e);
-
-            // A tapped row runs the item command with its first item; the selection is cleared so
-            // the row can be tapped again.
-            if (e.PropertyName == "SelectedItem" && SelectedItem != null) {
-                var row = SelectedItem;
-                SelectedItem = null;
-                ItemSelectedCommand.Execute(row.Item1);
             }
         }
 

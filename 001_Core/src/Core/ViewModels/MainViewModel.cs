@@ -296,8 +296,8 @@ namespace Core.ViewModels
                 if (result == null || result.Equals(Resx.Strings.SignOut) != true)
                     return;
 
-                // Clears the session and shows the splash, where the guest can sign in again.
-                App.Instance.Logout ();
+                // Keeps the cache and asks the app to authenticate again after logging out.
+                App.Instance.Logout (showLogin: true);
             }
 
         }
@@ -311,7 +311,8 @@ namespace Core.ViewModels
 
         public void ExecuteSwitchAreaCommand()
         {
-            // Switching area logs out into explore mode, where the splash offers the areas again.
+            // Switching area logs out into explore mode without clearing the cache or requiring
+            // sign-in.
             App.Instance.Logout (showExplore: true);
         }
 

@@ -106,8 +106,6 @@ namespace Glad.Api.Models
 
     public class RentalInfo
     {
-        public string Name { get; set; }
-
         public RentalLocation Location { get; set; }
     }
 
@@ -116,9 +114,5 @@ namespace Glad.Api.Models
         public string City { get; set; }
 
         public string Region { get; set; }
-
-        public double Lat { get; set; }
-
-        public double Lng { get; set; }
     }
 }
