@@ -82,11 +82,12 @@ namespace Akavache
         }
 
         /// <summary>
-        /// Emits the cached value first, if there is one, then the fetched one, which is stored. The fetch
-        /// runs when there is no cached value or fetchPredicate(createdAt) is true. It runs once, at the
-        /// first subscription; later subscribers get the values replayed.
+        /// Emits the cached value first, if there is one, then the fetched one, which is stored unless
+        /// cacheValidationPredicate refuses it. The fetch runs when there is no cached value or
+        /// fetchPredicate(createdAt) is true. It runs once, at the first subscription; later subscribers
+        /// get the values replayed.
         /// </summary>
-        public static IObservable<T> GetAndFetchLatest<T>(this IBlobCache blobCache, string key, Func<Task<T>> fetchFunc, Func<DateTimeOffset, bool> fetchPredicate = null)
+        public static IObservable<T> GetAndFetchLatest<T>(this IBlobCache blobCache, string key, Func<Task<T>> fetchFunc, Func<DateTimeOffset, bool> fetchPredicate = null, Func<T, bool> cacheValidationPredicate = null)
         {
             var cached = Observable.Defer(() => blobCache.GetObject<T>(key))
                 .Catch<T, KeyNotFoundException>(missing => Observable.Empty<T>());
@@ -94,7 +95,9 @@ namespace Akavache
             var fetched = Observable.Defer(() => blobCache.GetCreatedAt(key))
                 .Where(createdAt => createdAt == null || fetchPredicate == null || fetchPredicate(createdAt.Value))
                 .SelectMany(createdAt => Observable.FromAsync(fetchFunc))
-                .SelectMany(value => blobCache.InsertObject(key, value).Select(unit => value));
+                .SelectMany(value => cacheValidationPredicate != null && !cacheValidationPredicate(value)
+                    ? Observable.Return(value)
+                    : blobCache.InsertObject(key, value).Select(unit => value));
 
             return cached.Concat(fetched).Replay().AutoConnect();
         }

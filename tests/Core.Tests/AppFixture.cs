@@ -176,7 +176,7 @@ namespace Core.Tests
             throw new InvalidOperationException("the API stand-in did not start at " + Url);
         }
 
-        void StopServer()
+        public void StopServer()
         {
             if (server != null && !server.HasExited)
             {

@@ -88,6 +88,25 @@ namespace Core.Tests
             Assert.Contains("== Messages == (back)", AppFixture.WaitFor(screen, "== Messages =="));
 
             Assert.Contains("== My Stay ==", screen.Execute("back"));
+
+            // Received while asleep, the list shows on resume.
+            screen.Execute("sleep");
+            screen.Execute("push messagecenter");
+            screen.Execute("resume");
+            Assert.Contains("== Messages == (back)", AppFixture.WaitFor(screen, "== Messages =="));
+
+            // On a page that is not a view page.
+            screen.Execute("menu");
+            fixture.Tap(screen, "row: Invited Guests");
+            fixture.Tap(screen, "button: Invite a guest");
+            Assert.DoesNotContain("crash:", screen.Execute("push messagecenter"));
+            Assert.Contains("== Messages == (back)", AppFixture.WaitFor(screen, "== Messages =="));
+
+            // The stay's reload fails once the server has forgotten the session: a logout, no crash.
+            fixture.RestartServer();
+            var expired = screen.Execute("push messagecenter");
+            Assert.DoesNotContain("crash:", expired);
+            Assert.Contains("push: unregistered", expired);
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using Core.Pages;
+using Core.ViewModels;
 using Headless;
 using Xamarin.Forms;
 using Xunit;
@@ -62,7 +64,12 @@ namespace Core.Tests
             var page = fixture.SignIn(screen);
 
             Assert.Contains("row: Today at the lake | Calm water until noon", page);
+            // The refreshed cards are bound, so they are set on the main thread.
+            var cards = HeadlessPlatform.Invoke(() => (App.Instance.NavigationPage.CurrentPage as ViewPage).View.BindingContext as CardListViewModel);
+            var onMainThread = new List<bool>();
+            cards.PropertyChanged += (sender, e) => { if (e.PropertyName == "Cards") onMainThread.Add(HeadlessPlatform.MainThread.IsCurrent); };
             var refreshed = screen.Execute("refresh");
+            Assert.Equal(new[] { true }, onMainThread);
             Assert.Contains("row: Today at the lake | Calm water until noon", refreshed);
             Assert.Contains("row: Welcome to The Lakehouse", refreshed);
             Assert.Contains("== Harbor Kayaks == (back)", fixture.Tap(screen, "row: Today at the lake"));

@@ -40,6 +40,14 @@ namespace Core.Tests
             Assert.DoesNotContain("nothing to refresh", refreshed);
             Assert.Contains("row: Pier Cafe", refreshed);
 
+            // Its buttons, and the search bar and list once only when it shows again.
+            Assert.Contains("button: Auth", page);
+            Assert.Contains("button: My Stay", page);
+            fixture.Tap(screen, "button: Guest Home");
+            Assert.Contains("row: Pine Cabin", AppFixture.WaitFor(screen, "row: Pine Cabin"));
+            screen.Execute("back");
+            Assert.Single(screen.Render().Split('\n'), line => line.Contains("search (Search)"));
+
             var loggedOut = fixture.Tap(screen, "toolbar: Logout");
             Assert.Contains("push: unregistered", loggedOut);
             Assert.Contains("button: Explore", loggedOut);

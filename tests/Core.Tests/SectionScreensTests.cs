@@ -1,7 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using Core.Controls;
+using Core.Mvvm;
+using Glad.Api.Models;
 using Headless;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Core.Tests
@@ -145,6 +149,19 @@ namespace Core.Tests
             Assert.Contains("Maya", grill);
             Assert.Contains("Best tacos around", grill);
             Assert.Contains("Sit outside at sunset.", grill);
+        }
+
+        [Fact]
+        public void Map_WithoutCentreOrPoints_OpensAtTheDefaultRegion_TheCarButtonBesideTheTitle()
+        {
+            fixture.Start();
+
+            var view = HeadlessPlatform.Invoke(() => ViewDescriptorFactory.CreateView(new MapViewDescriptor { Points = new MapPoint[0], MapZoomLevel = new MapZoomLevel { Miles = 2 } }, null, null));
+
+            var layout = Assert.IsType<RelativeLayout>(view.Content);
+            var car = layout.Children.OfType<Grid>().Single().Children.OfType<RoundedContentView>().Single();
+            Assert.Equal(1, Grid.GetColumn(car));
+            Assert.Equal(0, Grid.GetRow(car));
         }
 
         [Fact]

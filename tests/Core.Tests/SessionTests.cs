@@ -119,6 +119,8 @@ namespace Core.Tests
             screen.Execute("resume");
             Assert.NotSame(stay, IdentityContext.Current.MyStay);
             Assert.Null(StoredEvents());
+            // A second resume finds nothing cached and adds nothing.
+            screen.Execute("resume");
 
             screen.Execute("sleep");
             Assert.Equal(stored.Count, StoredEvents().Count);
@@ -158,6 +160,34 @@ namespace Core.Tests
             Assert.NotEqual(favorites, AppFixture.Favorites(screen.Execute("menu")));
             screen.Execute("back");
             screen.Execute("tap " + AppFixture.Number(refreshed, "button:"));
+        }
+
+        [Fact]
+        public void ServerDown_TheRefreshedStayAndAReopenedScreenKeepTheirCachedViews()
+        {
+            var screen = fixture.Start();
+            fixture.SignIn(screen);
+            screen.Execute("menu");
+            fixture.Tap(screen, "row: House Guide");
+            AppFixture.WaitFor(screen, "row: Around the lake");
+            screen.Execute("back");
+
+            fixture.StopServer();
+            try
+            {
+                Assert.Contains("row: Lakeside Grill", screen.Execute("refresh"));
+                for (var open = 0; open < 2; open++)
+                {
+                    screen.Execute("menu");
+                    fixture.Tap(screen, "row: House Guide");
+                    Assert.Contains("row: Around the lake", AppFixture.WaitFor(screen, "row: Around the lake"));
+                    screen.Execute("back");
+                }
+            }
+            finally
+            {
+                fixture.RestartServer();
+            }
         }
 
         static List<AnalyticsEvent> StoredEvents()

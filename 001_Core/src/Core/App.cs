@@ -726,40 +726,49 @@ namespace Core
 
         /// <summary>
         /// Only the "messagecenter" tag is acted on; launchedApp is not read here. The stay is
-        /// reloaded to find the message view path.
+        /// reloaded to find the message view path; a failed reload goes to HandleException.
         /// </summary>
         public async void HandlePush(string tag,bool launchedApp)
         {
             if (tag.HasValue() && tag.Equals("messagecenter")  && IdentityContext.Current != null)
             {
+                try{
+                    var myStay = await IdentityContext.Current.GetMyStay(true);
 
-                var myStay = await IdentityContext.Current.GetMyStay(true);
+                    var path = myStay.GetPathResource("my_message_view");
 
-                var path = myStay.GetPathResource("my_message_view");
+                    var messageTitle = myStay.GetResource("messages");
 
-                var messageTitle = myStay.GetResource("messages");
+                    // The cached copy of the message view is removed so the list shows new messages
+                    // when it opens.
+                    var cacheService = new ApiServiceClient();
+                    cacheService.RemoveCachedView(path);
 
-                // The cached copy of the message view is removed so the list shows new messages
-                // when it opens.
-                var cacheService = new ApiServiceClient();
-                cacheService.RemoveCachedView(path);
+                    // While backgrounded nothing is pushed: the tag is kept and the resume rebuilds the
+                    // main page, whose SetMainPage then handles it.
+                    if (ApplicationState == ApplicationState.Active)
+                    {
 
-                // While backgrounded nothing is pushed; SetMainPage is then left to handle the
-                // pending tag on resume.
-                if (ApplicationState == ApplicationState.Active)
-                {
+                        Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>{
+                            // The message list is pushed only when the top page is not already showing
+                            // a message list, so a repeat push does not stack a duplicate.
+                            var page = NavigationPage.Navigation.NavigationStack.Last() as ViewPage;
+                            if (page?.ViewDescriptor as MessagesListViewDescriptor == null){
+                                await NavigationPage.Navigation.PushAsync(CreateViewPage(path, messageTitle, null),false);
+                            }
+                        });
 
-                    Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>{
-                        // The message list is pushed only when the top page is not already showing
-                        // a message list, so a repeat push does not stack a duplicate.
-                        var page = NavigationPage.Navigation.NavigationStack.Last() as ViewPage;
-                        if (page.ViewDescriptor as MessagesListViewDescriptor == null){
-                            await NavigationPage.Navigation.PushAsync(CreateViewPage(path, messageTitle, null),false);
-                        }
-                    });
-
+                    }
+                    else
+                    {
+                        pushTag = tag;
+                        launchedFromPush = true;
+                    }
                 }
-
+                catch (Exception ex)
+                {
+                    HandleException(ex);
+                }
             }
 
         }

@@ -174,24 +174,31 @@ namespace Core.Data
 
 			var cache = BlobCache.LocalMachine;
 
-			// A refresh online skips the cache read and always stores and returns the fetched
-			// view; offline it reads the cache as any other call does.
+			// A refresh online skips the cache read and stores and returns the fetched view; a
+			// failed fetch returns the cached copy instead. Offline it reads the cache as any
+			// other call does.
 			if (isRefresh && await IsConnected())
 			{
 				var freshView = await GetViewAsync(path).ConfigureAwait(false);
-				await cache.InsertObject(key, freshView);
+				if (freshView.HasValue())
+					await cache.InsertObject(key, freshView);
+				else
+					freshView = await cache.GetObject<string>(key).Catch<string, KeyNotFoundException>(missing => Observable.Return(freshView));
 				return await freshView.ToViewAsync().ConfigureAwait(false);
 			}
 
 			// The cached entry, if any, is emitted first, then the fetched one. The predicate
 			// lets a fetch run on every call online; offline a cached entry is kept as it is.
+			// A failed fetch (an empty view) is not cached.
 			var fromFetch = cache.GetAndFetchLatest (key,
 				() => GetViewAsync(path),
-				offset => CrossConnectivity.Current.IsConnected);
+				offset => CrossConnectivity.Current.IsConnected,
+				cacheValidationPredicate: view => view.HasValue());
 
 			// Each emitted value, cached or fetched, is written back under the same key.
 			fromFetch.Subscribe (async (view) => {
-				await cache.InsertObject(key, view);
+				if (view.HasValue())
+					await cache.InsertObject(key, view);
 			});
 
 			// Only the first emission is awaited: the cached view when one exists, otherwise the
@@ -211,9 +218,14 @@ namespace Core.Data
 
 			var cache = BlobCache.LocalMachine;
 
+			// A refresh skips the cached copy and emits the fetched view alone.
+			if (isRefresh)
+				return Observable.FromAsync (() => GetViewAsync (path));
+
 			var fromFetch = cache.GetAndFetchLatest (key,
 				() => GetViewAsync(path),
-				offset => true);
+				offset => true,
+				cacheValidationPredicate: view => view.HasValue());
 
 			return fromFetch;
 		}

@@ -18,6 +18,7 @@ namespace Core.Helpers
         private static List<AnalyticsEvent> _events;
         private static bool _continue = true;
         private static bool _sending = false;
+        private static readonly object _lock = new object();
         
         static AnalyticsHelper()
         {
@@ -29,9 +30,11 @@ namespace Core.Helpers
             _continue = true;
             // Cached events from the last Stop are merged into the in-memory queue, and the cache
             // entry is then cleared so they are not merged twice.
-            var events = await BlobCache.LocalMachine.GetOrCreateObject("analytics", () => _events);
-            if (_events == null) _events = new List<AnalyticsEvent>();
-            _events.AddRange(events);
+            var events = await BlobCache.LocalMachine.GetOrCreateObject("analytics", () => new List<AnalyticsEvent>());
+            lock (_lock) {
+                if (_events == null) _events = new List<AnalyticsEvent>();
+                _events.AddRange(events);
+            }
             await BlobCache.LocalMachine.Invalidate("analytics");
             const int interval = 120; //seconds
             // Flush runs every 120 seconds and keeps running for as long as it returns true.
@@ -41,17 +44,19 @@ namespace Core.Helpers
         public static void Stop()
         {            
             _continue = false;
-            if (_events.Count > 0) {
-                // Unsent events are moved to the cache so the next Start can restore them once.
-                BlobCache.LocalMachine.InsertObject("analytics", _events);
-                _events = new List<AnalyticsEvent>();
+            lock (_lock) {
+                if (_events.Count > 0) {
+                    // Unsent events are moved to the cache so the next Start can restore them once.
+                    BlobCache.LocalMachine.InsertObject("analytics", _events);
+                    _events = new List<AnalyticsEvent>();
+                }
             }
         }
 
         public static void Track(AnalyticsEvent analyticsEvent)
         {
             if (analyticsEvent != null) {
-                _events.Add(analyticsEvent);
+                lock (_lock) _events.Add(analyticsEvent);
             }
         }
 
@@ -68,11 +73,14 @@ namespace Core.Helpers
                     try {
                         var client = new ApiServiceClient();
 
-                        // A snapshot is sent; afterwards the list is replaced, so any event
-                        // tracked during the send is dropped along with the sent ones.
-                        await client.SendAnalytics(_events.ToArray());
+                        // A snapshot is sent; afterwards only the sent events are removed, so any
+                        // event tracked during the send stays queued.
+                        AnalyticsEvent[] events;
+                        lock (_lock) events = _events.ToArray();
 
-                        _events = new List<AnalyticsEvent>();
+                        await client.SendAnalytics(events);
+
+                        lock (_lock) _events.RemoveAll(events.Contains);
                     } catch (Exception sendEx) {
                         Logger.Error(sendEx, Xamarin.Insights.Severity.Warning);
                     } finally {

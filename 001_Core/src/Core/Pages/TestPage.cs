@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Refit;
 using Splat;
 using Xamarin.Forms;
@@ -56,6 +57,7 @@ namespace Core.Pages
 			};
 			
 			var container = new StackLayout {
+			    Children = { button, goHome, loadStayBtn }
 			};
 			
 			container.Padding = new Thickness (0);
@@ -108,8 +110,11 @@ namespace Core.Pages
                 return stackLayout;
             });
             
-            container.Children.Add (searchBar);
-            container.Children.Add (list);
+            // The search bar and list are added at the first appearance only.
+            if (!container.Children.OfType<SearchBar>().Any()) {
+                container.Children.Add (searchBar);
+                container.Children.Add (list);
+            }
 
             await (BindingContext as TestViewModel).LoadAsync ();
 		}

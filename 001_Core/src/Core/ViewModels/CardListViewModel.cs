@@ -57,20 +57,19 @@ namespace Core.ViewModels
 				IsRefreshing = true;
 
 				// IsRefreshing is true at this point, and it is handed to the service as its
-				// refresh flag.
-				ViewFragmentDescriptor = await service.GetViewAsync (Path, IsRefreshing).ConfigureAwait (false);
+				// refresh flag. ConfigureAwait(true) resumes on the captured context, where the
+				// cards are bound.
+				ViewFragmentDescriptor = await service.GetViewAsync (Path, IsRefreshing).ConfigureAwait (true);
 
 				ViewLoaded ();
-
-				// This line is skipped if an exception is thrown, so IsRefreshing stays true on
-				// that path.
-				IsRefreshing = false;
 
 			} catch (Refit.ApiException exception) {
 				HandleApiException (exception, Path);
 			
 			} catch (Exception exception) {
 				HandleException (exception);
+			} finally {
+				IsRefreshing = false;
 			}
 		}
 

@@ -38,6 +38,7 @@ namespace Core.ViewModels
 
         private async Task<bool> SetRemoteViewContent(CardViewFragmentDescriptor cardViewFragment)
         {
+            try {
                 var client = new ApiServiceClient();
                 // ConfigureAwait(true) resumes on the captured context, so the property setters
                 // below run where bindings expect them.
@@ -50,6 +51,11 @@ namespace Core.ViewModels
                 OnRemoteLoaded();
 
                 return true;           
+            } catch (Exception exception) {
+                // HandleException also ends the busy state.
+                HandleException(exception);
+                return false;
+            }
         }
 
         /// <summary>

@@ -58,7 +58,8 @@ namespace Core.ViewModels
                             
                             // Prepare for gouped entries
                             var groupedGuestsEntries = PrepareGroupedItems(contacts);
-                            Contacts = new ObservableCollection<GroupItemViewModel<Contact>>(groupedGuestsEntries);
+                            // The bound list is set on the main thread.
+                            await App.BeginInvokeOnMainThreadAsync(() => Contacts = new ObservableCollection<GroupItemViewModel<Contact>>(groupedGuestsEntries));
                         }
                         catch (Exception ex)
                         {

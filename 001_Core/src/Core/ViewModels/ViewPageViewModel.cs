@@ -27,12 +27,12 @@ namespace Core.ViewModels
 				return;	
 
 
-			this.IsBusy = true;
 			try{
 			
 				// Fetches only when there is a path and either nothing is loaded yet or a refresh
-				// is asked for.
+				// is asked for; only then is the page busy.
 				if (Path.HasValue() &&  ( ViewFragmentDescriptor == null || IsRefreshing) ){
+					this.IsBusy = true;
 
 					await BeforeViewLoadedAsync();
 
@@ -41,13 +41,17 @@ namespace Core.ViewModels
 					// publishing, so the view opens on that tab.
 					if(selectedIndex.HasValue && view is TabViewDescriptor)
 						(view as TabViewDescriptor).SelectedTabIndex = selectedIndex.Value;
-					ViewFragmentDescriptor = view;
+					// The view is published on the main thread, where the bound page reads it.
+					await App.BeginInvokeOnMainThreadAsync (() => {
+						ViewFragmentDescriptor = view;
 
-					ViewLoaded();
+						ViewLoaded();
 
-					IsLoaded =true;
-					IsRefreshing = false;
-					IsBusy  =false;
+						IsLoaded =true;
+						IsRefreshing = false;
+						IsBusy  =false;
+						return true;
+					});
 				}
 			}catch(Refit.ApiException ex){
 					

@@ -47,6 +47,10 @@ namespace Core.Views
         {
 			base.OnBindingContextChanged();
 
+			this.points.Clear ();
+			this.selectedPin = null;
+			this.selectedPoint = null;
+
 			this.infoView = new Grid () {
 				VerticalOptions = LayoutOptions.End,
 				IsVisible = true,
@@ -118,8 +122,8 @@ namespace Core.Views
 			button.GestureRecognizers.Add(carTap);
 
 			this.infoView.AddView (button,
-				column: 0,
-				row: 1,
+				column: 1,
+				row: 0,
 				columnSpan: 0, 
 				rowSpan: 0
 			);
@@ -136,7 +140,7 @@ namespace Core.Views
 					span = MapSpan.FromCenterAndRadius (new Position (vm.Model.Center.Lat,vm.Model.Center.Lng), Distance.FromMiles (vm.Model.MapZoomLevel.Miles));
 					map = new ExtendedMap (span);
 				}
-				else if(vm.Model.Points != null){
+				else if(vm.Model.Points != null && vm.Model.Points.Any()){
 					var point = vm.Model.Points.FirstOrDefault ();
 					span = MapSpan.FromCenterAndRadius (new Position (point.Lat,point.Lng), Distance.FromMiles (vm.Model.MapZoomLevel.Miles));
 					map = new ExtendedMap (span);

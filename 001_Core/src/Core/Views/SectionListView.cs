@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Core.ViewModels;
 using Core.Mvvm;
 using Glad.Api.Models;
@@ -42,6 +43,13 @@ namespace Core.Views
 		protected override void OnBindingContextChanged ()
 		{
 			base.OnBindingContextChanged ();
+
+			// The views of an earlier binding context are removed before the new ones are added.
+			foreach (var oldHeader in header.Children.OfType<SectionViewImageView> ())
+				scrollView.Scrolled -= oldHeader.ScrollView_Scrolled;
+			header.Children.Clear ();
+			content.Children.Clear ();
+			contentWrapper.Padding = 0;
 
 			var model = BindingContext as SectionListViewModel;
 
