@@ -19,7 +19,7 @@ namespace Core.Pages
 
             var closeToolbar = new ToolbarItem
             {
-                Icon = (FileImageSource)"close.png",
+                Icon = "close.png",
             };
             closeToolbar.SetBinding(MenuItem.CommandProperty, "CloseCommand");
             ToolbarItems.Add(closeToolbar);

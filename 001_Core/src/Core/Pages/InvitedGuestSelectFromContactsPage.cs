@@ -36,8 +36,8 @@ namespace Core.Pages
                 GroupHeaderTemplate = new DataTemplate(typeof(Views.GroupHeaderViewCell)),
                 Footer = new ContentView()
             };
-            listView.SetBinding(ItemsView<Cell>.ItemsSourceProperty, "Contacts");
-            // Selection is two-way bound so the view model can clear it after a pick.
+            listView.SetBinding(ListView.ItemsSourceProperty, "Contacts");
+            // The selection is written back to the view model's SelectedItem.
             listView.SetBinding(ListView.SelectedItemProperty, "SelectedItem");
 
             Content = new Grid

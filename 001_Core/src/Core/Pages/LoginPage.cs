@@ -17,7 +17,7 @@ namespace Core.Pages
 
             var cancelToolbar = new ToolbarItem()
             {
-                Icon = (FileImageSource)"close.png",
+                Icon = "close.png",
             };
             // The binding path is a plain string. Renaming the command on the view model breaks
             // this silently, with no compile error.
@@ -121,7 +121,7 @@ namespace Core.Pages
 
             // Wrapped in a scroll view so the fields stay reachable when the keyboard covers part
             // of the screen.
-            var loginGrid = new ScrollView()
+            var scrollView = new ScrollView()
             {
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 Content = new StackLayout()
@@ -141,7 +141,7 @@ namespace Core.Pages
                 }
             };
 
-            Content = loginGrid;
+            Content = scrollView;
         }
 
         protected override void OnAppearing()

@@ -47,10 +47,9 @@ namespace Core.Pages
 			};
 			// Only ApiException is handled here; on success the whole result is shown as JSON.
 			loadStayBtn.Clicked += async delegate {
-			    var ret = default(MyStay);
 			    try { 
-                    ret = await service.MyStay();
-                    await DisplayAlert("result", JsonConvert.SerializeObject(ret), "OK");
+                    var myStay = await service.MyStay();
+                    await DisplayAlert("result", JsonConvert.SerializeObject(myStay), "OK");
                 } catch (ApiException exception) {
                     await DisplayAlert("error", exception.ToString(), "OK");
                 }

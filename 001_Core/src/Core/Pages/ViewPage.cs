@@ -82,9 +82,7 @@ namespace Core.Pages
 
 				// View creation runs on a worker thread so a large descriptor does not freeze the
 				// UI; the result is attached only on the main thread below.
-				this.View = await Task.Run (new Func<Core.Views.BaseView>(() => {
-					return ViewDescriptorFactory.CreateView (ViewDescriptor, Path, vm.FilterGroupId);
-				}));
+				this.View = await Task.Run (() => ViewDescriptorFactory.CreateView (ViewDescriptor, Path, vm.FilterGroupId));
 
 				var model  = this.View.BindingContext as ViewModel;
 

@@ -39,8 +39,7 @@ namespace Core.Views
                 GroupHeaderTemplate = new DataTemplate(typeof(GroupHeaderViewCell))
             };
 
-            // Binds to "Groups", which matches the list of titled media groups on
-            // GroupGalleryViewDescriptor.
+            // Binds to the view model's Groups: titled groups of rows of two media.
             list.SetBinding(ListView.ItemsSourceProperty, new Binding("Groups"));
             // TwoWay, so a tap writes the chosen item back to the bound context.
             list.SetBinding(ListView.SelectedItemProperty, new Binding("SelectedItem", BindingMode.TwoWay));

@@ -16,9 +16,9 @@ namespace Core.Views
             stackLayout.Padding = 0.0;
             stackLayout.Spacing = 0.0;
 
-            var filterButtons = new FilterPicker();
+            var filterPicker = new FilterPicker();
 
-            stackLayout.Children.Add(filterButtons);
+            stackLayout.Children.Add(filterPicker);
             
             // HasUnevenRows lets cells override the 72 unit default row height.
             var listView = new ExtendedListView 

@@ -78,13 +78,13 @@ namespace Core.Views
 
             // Outer grid overlays the prompt grid with the photo layer; the whole area is one tap
             // target.
-            var gridGrid = new Grid 
+            var photoArea = new Grid 
             { 
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
             };
 
-            gridGrid.Children.Add(imageGrid);
+            photoArea.Children.Add(imageGrid);
 
             // Touches pass through this layer so the tap reaches the outer grid's
             // PickPhotoCommand.
@@ -106,8 +106,8 @@ namespace Core.Views
                 AbsoluteLayoutFlags.All
             );
 
-            gridGrid.Children.Add(absoluteLayout);
-            gridGrid.SetTapCommand("PickPhotoCommand", null, null);
+            photoArea.Children.Add(absoluteLayout);
+            photoArea.SetTapCommand("PickPhotoCommand", null, null);
 
             // The next three triggers fire together once Entry.Image has a value: light background
             // behind the photo, taller area, prompt hidden.
@@ -124,7 +124,7 @@ namespace Core.Views
 
             // Doubles the 140 unit photo area to 280 so a chosen picture has room.
             gridTrigger.Setters.Add(new Setter { Property = HeightRequestProperty, Value = 280 });
-            gridGrid.Triggers.Add(gridTrigger);
+            photoArea.Triggers.Add(gridTrigger);
 
             var labelTrigger = new DataTrigger(typeof(Grid));
             labelTrigger.Binding = new Binding("Entry.Image", converter: new HasValueConverter());
@@ -193,16 +193,16 @@ namespace Core.Views
             var submitButton = Core.ViewExtensions.CreateButton(myStay.GetResource("submit"), null, "SubmitCommand", null, "BorderedButtonStyle");
 
             formLayout.Children.Add(submitButton);
-            stackLayout.Children.Add(gridGrid);
+            stackLayout.Children.Add(photoArea);
             stackLayout.Children.Add(formLayout);
 
             // Scrolls vertically so the form stays reachable when the keyboard or a 280 unit photo
             // takes the screen.
-            var contentView = new ScrollView { Orientation = ScrollOrientation.Vertical, Padding = 0.0 };
+            var scrollView = new ScrollView { Orientation = ScrollOrientation.Vertical, Padding = 0.0 };
 
-            contentView.Content = stackLayout;
+            scrollView.Content = stackLayout;
 
-            this.Content = contentView;
+            this.Content = scrollView;
         }
     }
 }

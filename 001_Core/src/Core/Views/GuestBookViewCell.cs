@@ -13,14 +13,12 @@ namespace Core.Views
         {
             this.Height = RowHeight;
 
-            var view = new GuestBookItemView();
-
-            this.View = view;
+            this.View = new GuestBookItemView();
         }
     }
 
     /// <summary>
-    /// Four-column-free grid of three columns (60 image, flexible text, 20 disclosure) and four
+    /// Grid of three columns (60 image, flexible text, 20 disclosure) and four
     /// rows (10, 20, 20, rest).
     /// </summary>
     public class GuestBookItemView : Grid
@@ -37,8 +35,7 @@ namespace Core.Views
             this.ColumnDefinitions.Add(new ColumnDefinition());
             this.ColumnDefinitions.Add(new ColumnDefinition { Width = 20.0 });
 
-            // The 10 unit first row is a top gap; text rows start below it while the image spans
-            // from the top.
+            // The 10 unit first row is a top gap; the image and the text rows start below it.
             this.RowDefinitions.Add(new RowDefinition { Height = 10.0 } );
             this.RowDefinitions.Add(new RowDefinition { Height = 20.0 });
             this.RowDefinitions.Add(new RowDefinition { Height = 20.0 });
@@ -52,7 +49,7 @@ namespace Core.Views
                 VerticalOptions = LayoutOptions.Start 
             };
             image.SetBinding(RemoteImage.UrlProperty, "ImagePath");
-            // Image placed in column 0, row 0, spanning three rows.
+            // Image placed in column 0, row 1, spanning three rows.
             this.AddView(image, 1, 0, 0, 3);
 
             var nameLabel = Core.ViewExtensions.CreateLabel(null, "FirstName", "SmallTextStyle", null);

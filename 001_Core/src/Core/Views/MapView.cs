@@ -159,25 +159,24 @@ namespace Core.Views
 				// the pin-to-point map.
 				foreach (var item in vm.Model.Points ?? new MapPoint[0])
 				{
-					var p = new Pin
+					var pin = new Pin
 					{
 						Position = new Position(item.Lat, item.Lng),
 						Label = item.Title ?? string.Empty,
 						Address = item.Subtitle ?? string.Empty
 					};
-					p.Clicked += Pin_Clicked;
-					map.Pins.Add (p);
+					pin.Clicked += Pin_Clicked;
+					map.Pins.Add (pin);
 
-					if (!this.points.ContainsKey (p)) {
-						this.points.Add (p, item);
+					if (!this.points.ContainsKey (pin)) {
+						this.points.Add (pin, item);
 					}
 				}
 
 				// With exactly one point, it is selected at once so the panel shows its title and
 				// address without a tap.
 				if (this.points.Count == 1) {
-					var kvp = this.points.ElementAt(0);
-					await SelectPin(kvp.Key);
+					await SelectPin(this.points.ElementAt(0).Key);
 				}
 
                 this.Content = new RelativeLayout()

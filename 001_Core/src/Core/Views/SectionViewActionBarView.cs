@@ -42,7 +42,6 @@ namespace Core.Views
 				};
 				
 				if (vm.Model.Actions != null) {
-					var actionCount = vm.Model.Actions.Count;
 					foreach (var action in vm.Model.Actions) {
 						// Each action gets a fixed-width column whose own binding context is the
 						// action, so the tap handler can recover it from the sender.

@@ -54,9 +54,7 @@ namespace Core.Views
 			};
 			headerLayout.Children.Add (label);
 			
-			var header = headerLayout;
-
-			outer.Children.Add (header);
+			outer.Children.Add (headerLayout);
 			outer.Children.Add (inner);
 			
 			// Bound to the view model's ItemCommand, which is read when the item rows are built.
@@ -72,7 +70,7 @@ namespace Core.Views
 		protected override void OnBindingContextChanged ()
 		{
 			base.OnBindingContextChanged ();
-			var vm = (BindingContext as SectionViewListSectionViewModel);
+			var vm = BindingContext as SectionViewListSectionViewModel;
 			
 			foreach (var item in vm.Model.Items) {
 				var listItem = new SimpleListItemView(item);

@@ -11,19 +11,19 @@ namespace Core.Views
 	{
 		public SectionViewReviewView ()
 		{
-			var abstractLayout = new StackLayout {
+			var stackLayout = new StackLayout {
 				Padding = 10
 			};
 			
-			abstractLayout.Children.Add (new StarLabel ("Model.Stars"));
+			stackLayout.Children.Add (new StarLabel ("Model.Stars"));
 			
-			abstractLayout.Children.Add (ViewExtensions.CreateLabel (null, "Model.Guest", "SmallGrayTextStyle"));
+			stackLayout.Children.Add (ViewExtensions.CreateLabel (null, "Model.Guest", "SmallGrayTextStyle"));
 			
-			abstractLayout.Children.Add (ViewExtensions.CreateLabel (null, "Model.Title", "TitleTextStyle"));
+			stackLayout.Children.Add (ViewExtensions.CreateLabel (null, "Model.Title", "TitleTextStyle"));
 			
-			abstractLayout.Children.Add (ViewExtensions.CreateLabel (null, "Model.Content"));
+			stackLayout.Children.Add (ViewExtensions.CreateLabel (null, "Model.Content"));
 			
-			Content = abstractLayout;
+			Content = stackLayout;
 		}
 	}
 }
