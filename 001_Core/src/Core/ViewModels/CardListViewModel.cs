@@ -120,36 +120,36 @@ namespace Core.ViewModels
 
 		ObservableCollection<ViewModel> _Cards;
 
-		ViewModel CreateCardViewModel(CardViewFragmentDescriptor li)
+		ViewModel CreateCardViewModel(CardViewFragmentDescriptor card)
 		{
 			ViewModel model = null;
 
 			// Unknown renderer names, and "card-view-unit", fall back to the image-left style, so
 			// model is never null after the switch.
-			switch (li.Renderer) {
+			switch (card.Renderer) {
 			case "card-view-image-left":
-				model = new CardViewImageLeftModel{ ViewFragmentDescriptor = li};
+				model = new CardViewImageLeftModel{ ViewFragmentDescriptor = card};
 				break;
 			case "card-view-image-right":
-				model = new CardViewImageRightModel{ ViewFragmentDescriptor = li};
+				model = new CardViewImageRightModel{ ViewFragmentDescriptor = card};
 				break;
 			case "card-view-image-left-small":
-				model = new CardViewImageLeftSmallModel{ ViewFragmentDescriptor = li};
+				model = new CardViewImageLeftSmallModel{ ViewFragmentDescriptor = card};
 				break;
 			case "card-view-image-top":
-				model = new CardViewImageTopModel{ ViewFragmentDescriptor = li};
+				model = new CardViewImageTopModel{ ViewFragmentDescriptor = card};
 				break;
 			case "card-view-image-top-list":
-				model = new CardViewImageTopListModel{ ViewFragmentDescriptor = li};
+				model = new CardViewImageTopListModel{ ViewFragmentDescriptor = card};
 				break;
 			case "card-view-unit":
-				model = new CardViewImageLeftModel{ ViewFragmentDescriptor = li};
+				model = new CardViewImageLeftModel{ ViewFragmentDescriptor = card};
 				break;
 			case "card-view-horizontal-list":
-				model = new CardViewHorizontalListModel{ ViewFragmentDescriptor = li};
+				model = new CardViewHorizontalListModel{ ViewFragmentDescriptor = card};
 				break;
 			default:
-				model = new CardViewImageLeftModel{ ViewFragmentDescriptor = li};
+				model = new CardViewImageLeftModel{ ViewFragmentDescriptor = card};
 				break;
 			}
 

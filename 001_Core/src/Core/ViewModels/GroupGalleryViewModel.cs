@@ -31,9 +31,9 @@ namespace Core.ViewModels
                 list.Add(new Tuple<string, List<GalleryRowViewModel>>(title, rows));
             }
 
-            var t = list.Select(g => new GroupItemViewModel<GalleryRowViewModel> { Title = g.Item1, Items = g.Item2 }).ToList();
+            var groups = list.Select(g => new GroupItemViewModel<GalleryRowViewModel> { Title = g.Item1, Items = g.Item2 }).ToList();
 
-            Groups = new ObservableCollection<GroupItemViewModel<GalleryRowViewModel>>(t);
+            Groups = new ObservableCollection<GroupItemViewModel<GalleryRowViewModel>>(groups);
         }
 
         private static List<GalleryRowViewModel> PrepareMediaToGalleryRows(List<Media> media) 
@@ -76,21 +76,21 @@ namespace Core.ViewModels
             if (item != null) {
                 // The viewer pages through photos from all groups, so the index is taken in that
                 // combined list and not within a single group.
-                var allPhotoItems = Model.Groups.SelectMany(g => g.Items).Where(m => m.MediaType == 1).ToList();
-                // MediaType 1 is a photo and 2 is a video; any other value does nothing.
-                if (item.MediaType == 1) { //photo
+                var allPhotoItems = Model.Groups.SelectMany(g => g.Items).Where(m => m.MediaType == (short)MediaType.Photo).ToList();
+                // Any media type other than a photo or a video does nothing.
+                if (item.MediaType == (short)MediaType.Photo) {
                     var imagePage = (ImageGalleryPage)ViewFactory.CreatePage<ImageGalleryViewModel>((vm, page) => {
                         vm.Images = new ObservableCollection<string>(allPhotoItems.Select(i => i.Full).ToList());
                         vm.SelectedIndex = allPhotoItems.IndexOf(item);
                     });
-                    // The viewer closes itself by popping the modal it was pushed as.
+                    // When the viewer asks to close, the modal it was pushed as is popped.
                     imagePage.CloseRequested += async (sender, e) => {
                         await Navigation.PopModalAsync();
                     };
                     await Navigation.PushModalAsync(imagePage);
                 }
 
-                if (item.MediaType == 2) { //video
+                if (item.MediaType == (short)MediaType.Video) {
                     var appUrlService = DependencyService.Get<IAppUrlService>();
                     // A registered app handler is preferred when it accepts the URL; otherwise the
                     // system opens it.

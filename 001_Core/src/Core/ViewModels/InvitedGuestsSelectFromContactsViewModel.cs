@@ -56,7 +56,7 @@ namespace Core.ViewModels
                             // of from the filtered one.
                             FullContacts = contacts;
                             
-                            // Prepare for gouped entries
+                            // Prepare for grouped entries
                             var groupedGuestsEntries = PrepareGroupedItems(contacts);
                             // The bound list is set on the main thread.
                             await App.BeginInvokeOnMainThreadAsync(() => Contacts = new ObservableCollection<GroupItemViewModel<Contact>>(groupedGuestsEntries));
@@ -96,14 +96,13 @@ namespace Core.ViewModels
             var list = new List<Tuple<string, List<Contact>>>();
             foreach (var initial in initials)
             {
-                var matchContances = contacts.Where(c => String.Equals(c.LastName.Substring(0, 1), initial, StringComparison.OrdinalIgnoreCase)).ToList();
+                var matchingContacts = contacts.Where(c => String.Equals(c.LastName.Substring(0, 1), initial, StringComparison.OrdinalIgnoreCase)).ToList();
                 // The title is upper-cased, while the group holds every contact whose initial
                 // matches either case.
-                list.Add(new Tuple<string, List<Contact>>(initial.ToSafeUpper(), matchContances));
+                list.Add(new Tuple<string, List<Contact>>(initial.ToSafeUpper(), matchingContacts));
             }
 
-            var groups = list.Select(g => new GroupItemViewModel<Contact> { Title = g.Item1, Items = g.Item2 }).ToList();
-            return groups;
+            return list.Select(g => new GroupItemViewModel<Contact> { Title = g.Item1, Items = g.Item2 }).ToList();
         }
 
         public Contact SelectedItem
@@ -187,13 +186,11 @@ namespace Core.ViewModels
                         (c.FirstName.HasValue() && c.FirstName.ToLower().Contains(searchText) || c.LastName.ToLower().Contains(searchText))
                         ).ToList();
 
-                    var groupedGuestsEntries = PrepareGroupedItems(list);
-                    Contacts = new ObservableCollection<GroupItemViewModel<Contact>>(groupedGuestsEntries);
+                    Contacts = new ObservableCollection<GroupItemViewModel<Contact>>(PrepareGroupedItems(list));
                 }
                 else
                 {
-                    var groupedGuestsEntries = PrepareGroupedItems(FullContacts);
-                    Contacts = new ObservableCollection<GroupItemViewModel<Contact>>(groupedGuestsEntries);
+                    Contacts = new ObservableCollection<GroupItemViewModel<Contact>>(PrepareGroupedItems(FullContacts));
                 }
             }
         }

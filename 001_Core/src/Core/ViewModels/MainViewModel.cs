@@ -218,26 +218,26 @@ namespace Core.ViewModels
 
             // Hours 5 to 11 are morning, 12 to 17 afternoon, and 18 to 4 evening; for example
             // 17:59 still greets with afternoon. The initial value is always replaced.
-            var title_prefix = "good_morning";
+            var greetingKey = "good_morning";
             // Uses the device's local clock, not the rental's time zone.
             var hour = DateTime.Now.Hour;
 
             if(hour >= 5 && hour < 12)
             {
-                title_prefix = "good_morning";
+                greetingKey = "good_morning";
             }
             else if(hour >= 12 && hour <= 17)
             {
-                title_prefix = "good_afternoon";
+                greetingKey = "good_afternoon";
             }
             else
             {
-                title_prefix = "good_evening";
+                greetingKey = "good_evening";
             }
 
             this.MenuHeaderModel = new Core.Models.MenuHeaderModel()
             {
-                Title = myStay.GetResource(title_prefix),
+                Title = myStay.GetResource(greetingKey),
                 BackgroundImage = "https://images.example/images/weather-clear-day.jpg",
             };
 

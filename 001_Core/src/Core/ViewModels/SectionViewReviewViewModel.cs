@@ -11,9 +11,9 @@ namespace Core.ViewModels
 		{
 		}
 		
-		public Glad.Api.Models.SectionViewReviewFragmentDescriptior Model {
+		public Glad.Api.Models.SectionViewReviewFragmentDescriptor Model {
 			// Null for a different descriptor type.
-			get { return ViewFragmentDescriptor as Glad.Api.Models.SectionViewReviewFragmentDescriptior; }
+			get { return ViewFragmentDescriptor as Glad.Api.Models.SectionViewReviewFragmentDescriptor; }
 		}
 	}
 }

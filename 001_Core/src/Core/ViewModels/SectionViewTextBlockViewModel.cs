@@ -24,10 +24,8 @@ namespace Core.ViewModels
 		{
 			get 
 			{          
-				var that = this;
-
 				// Created once on first access and reused.
-				return _TapCommand ?? (_TapCommand = new Xamarin.Forms.Command (async p => { await that.ExecuteTapCommand(); }));  
+				return _TapCommand ?? (_TapCommand = new Xamarin.Forms.Command (async p => { await ExecuteTapCommand(); }));  
 			}
 		}
 		

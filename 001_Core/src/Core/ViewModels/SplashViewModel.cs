@@ -108,8 +108,8 @@ namespace Core.ViewModels
 		{
 			// IsLoading turns false once the modal has been pushed, not when sign-in finishes.
 			IsLoading = true;
-			var demoPage = ViewFactory.CreatePage<LoginViewModel> ();
-			var navigationPage = new MainNavigationPage (demoPage);
+			var loginPage = ViewFactory.CreatePage<LoginViewModel> ();
+			var navigationPage = new MainNavigationPage (loginPage);
 
 			await Navigation.PushModalAsync (navigationPage, true);
 
@@ -159,10 +159,10 @@ namespace Core.ViewModels
                     {
                         // A single area opens a guest session directly, using that area's UUID as
                         // the user name.
-                        var area = areas[0].UUID;
+                        var areaUuid = areas[0].UUID;
 
                         // Get explore session
-                        var uuid = area.ToString ();
+                        var uuid = areaUuid.ToString ();
                         var session = await client.Explore (new AuthRequest () 
                         { 
                             Username = uuid

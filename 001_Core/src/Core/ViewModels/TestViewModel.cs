@@ -68,10 +68,10 @@ namespace Core.ViewModels
         public async Task ExecuteLoginCommand ()
         {
             try {
-            var ret = await service.Auth (new AuthRequest {
+            var response = await service.Auth (new AuthRequest {
             
             });
-            await DisplayAlert ("result", ret.access_token);
+            await DisplayAlert ("result", response.access_token);
             } catch (ApiException apiException) {
                 await DisplayAlert ("error", apiException.ToString ());
             } catch (Exception e) {
