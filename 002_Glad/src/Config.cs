@@ -93,9 +93,9 @@ namespace Glad
             {
                 // A new dictionary is built on every read, so changes a caller makes to the
                 // returned map never reach other callers or later reads.
-                var d = new Dictionary<string, object>();
-                d["SplashTextColor"] = Xamarin.Forms.Color.Black;
-                return d;
+                var overrides = new Dictionary<string, object>();
+                overrides["SplashTextColor"] = Xamarin.Forms.Color.Black;
+                return overrides;
             }
         }
     }

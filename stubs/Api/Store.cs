@@ -379,7 +379,7 @@ public class Store
         {
             ["renderer"] = "simple-list",
             ["title"] = keyword,
-            ["items"] = new JsonArray(found.GroupBy(i => Text(i["path"]) ?? Text(i["title"])).Select(g => (JsonNode)g.First().DeepClone()).ToArray())
+            ["items"] = new JsonArray(found.GroupBy(i => Text(i["path"]) ?? Text(i["title"])).Select(g => g.First().DeepClone()).ToArray())
         };
     }
 

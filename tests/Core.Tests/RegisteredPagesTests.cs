@@ -17,7 +17,7 @@ namespace Core.Tests
         }
 
         // The views these pages read need a session: an explore one is kept for the next start.
-        Screen StartSignedIn(string page)
+        Screen StartWithSession(string page)
         {
             var screen = fixture.Start();
             fixture.Tap(screen, "button: Explore");
@@ -28,7 +28,7 @@ namespace Core.Tests
         [Fact]
         public void TestPage_ListsTheRestaurants_Reloads_AndItsToolbarLogsOut()
         {
-            var screen = StartSignedIn("TestViewModel");
+            var screen = StartWithSession("TestViewModel");
 
             var page = screen.Render();
             Assert.Contains("toolbar: Logout", page);
@@ -56,7 +56,7 @@ namespace Core.Tests
         [Fact]
         public void SearchPage_ListsTheMatchesOfAKeyword_AndNoResultsWithoutAny()
         {
-            var screen = StartSignedIn("SearchViewModel");
+            var screen = StartWithSession("SearchViewModel");
 
             var found = fixture.Type(screen, "search (Search)", "grill");
             Assert.Contains("row: Lakeside Grill", found);

@@ -245,7 +245,7 @@ namespace Core
             ViewDescriptorFactory.RegisterView<Views.SectionViewActionBarView, SectionViewActionBarFragmentDescriptor, ViewModels.SectionViewActionBarViewModel>();
             ViewDescriptorFactory.RegisterView<Views.SectionViewAddressView, SectionViewAddressFragmentDescriptor, ViewModels.SectionViewAddressViewModel>();
             ViewDescriptorFactory.RegisterView<Views.SectionViewImageView, SectionViewImageFragmentDescriptor, ViewModels.SectionViewImageViewModel>();
-            ViewDescriptorFactory.RegisterView<Views.SectionViewReviewView, SectionViewReviewFragmentDescriptior, ViewModels.SectionViewReviewViewModel>();
+            ViewDescriptorFactory.RegisterView<Views.SectionViewReviewView, SectionViewReviewFragmentDescriptor, ViewModels.SectionViewReviewViewModel>();
             ViewDescriptorFactory.RegisterView<Views.SectionViewTitleView, SectionViewTitleFragmentDescriptor, ViewModels.SectionViewTitleViewModel>();          
             ViewDescriptorFactory.RegisterView<Views.SectionViewTextBlockView, SectionViewTextBlockFragmentDescriptor, ViewModels.SectionViewTextBlockViewModel>();          
             ViewDescriptorFactory.RegisterView<Views.SectionViewActionListView, SectionViewActionListFragmentDescriptor, ViewModels.SectionViewActionListViewModel>();          
@@ -337,8 +337,7 @@ namespace Core
                     await mainViewModel.LoadAsync();
 
 
-                    var page = myStayPage;
-                    var mainPage = new MainPage(page, true);
+                    var mainPage = new MainPage(myStayPage, true);
 
                     mainPage.BindingContext = mainViewModel;
                     this.MainPage = mainPage;
@@ -362,8 +361,7 @@ namespace Core
             }
             else{
 
-                var splashPage = ViewFactory.CreatePage<SplashViewModel>();
-                MainPage = splashPage;
+                MainPage = ViewFactory.CreatePage<SplashViewModel>();
 
             }
 
@@ -376,8 +374,7 @@ namespace Core
         public async Task SetAreaSelectorPage(){
 
             await Task.Delay(0);
-            var areaSelectorPage = ViewFactory.CreatePage<AreaSelectorViewModel>();
-            MainPage = areaSelectorPage;
+            MainPage = ViewFactory.CreatePage<AreaSelectorViewModel>();
 
         }   
         public void SetMainPage<TViewModel>() where TViewModel: ViewModel
@@ -436,7 +433,7 @@ namespace Core
         /// </summary>
         public Page CreateViewPage(string path, string title, ViewFragmentDescriptor view, string filterGroupId = null, bool isRefreshing = false, int? selectedIndex = null)
         {
-            var viewPage = ViewFactory.CreatePage<ViewPageViewModel>(async (vm, p) =>
+            return ViewFactory.CreatePage<ViewPageViewModel>(async (vm, p) =>
             {
                 vm.Title = title;
                 vm.Path = path;
@@ -446,7 +443,6 @@ namespace Core
 
                 await Task.Run(() => {return vm.LoadAsync(selectedIndex);});
             }, false, false);
-            return viewPage;
         }
 
         public Page CreateWebPage(string path, string title)
@@ -456,16 +452,12 @@ namespace Core
 
         public async Task PushWebPageAsync(string path, string title)
         {
-            var viewPage = CreateWebPage(path, title);
-                        
-            await PushPageAsync(viewPage);
+            await PushPageAsync(CreateWebPage(path, title));
         }
 
         public async Task PushViewPageAsync(string path, string title, ViewFragmentDescriptor view)
         {
-            var viewPage = CreateViewPage(path, title, view);
-
-            await PushPageAsync(viewPage);
+            await PushPageAsync(CreateViewPage(path, title, view));
         }
 
 
@@ -496,8 +488,7 @@ namespace Core
             var tcs = new TaskCompletionSource<T>();
             Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>{
                 try{
-                    var result = func();
-                    tcs.SetResult(result);
+                    tcs.SetResult(func());
                 }
                 catch (Exception ex)
                 {
@@ -741,8 +732,8 @@ namespace Core
 
                     // The cached copy of the message view is removed so the list shows new messages
                     // when it opens.
-                    var cacheService = new ApiServiceClient();
-                    cacheService.RemoveCachedView(path);
+                    var client = new ApiServiceClient();
+                    client.RemoveCachedView(path);
 
                     // While backgrounded nothing is pushed: the tag is kept and the resume rebuilds the
                     // main page, whose SetMainPage then handles it.

@@ -31,8 +31,7 @@ namespace Core
         {
             // A missing key fetches the default and Akavache stores it, so later reads return that
             // default even if a different fallback is passed.
-            var value = await cache.GetOrFetchObject(key, async () => await Task.Run(() => defaultValue)).FirstOrDefaultAsync();
-            return value;
+            return await cache.GetOrFetchObject(key, async () => await Task.Run(() => defaultValue)).FirstOrDefaultAsync();
         }
 
         public async Task<bool> AddAsync<T>(string key, T value)

@@ -12,12 +12,11 @@ namespace Core
         /// </summary>
         public object Convert (object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var valueObject = value;
-            var valueString = valueObject is string ? valueObject.ToSafeString () : null;
+            var valueString = value is string ? value.ToSafeString () : null;
 
-            if (valueObject != null && valueObject.GetType () == typeof(string))
+            if (value != null && value.GetType () == typeof(string))
             {
-                return (valueString.ToPlainText ());
+                return valueString.ToPlainText ();
             }
 
             return value;

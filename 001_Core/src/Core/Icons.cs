@@ -169,8 +169,7 @@ namespace Core
 			// same result with one.
 			if (IconDictionary.ContainsKey(key))
 			{
-				var icon = IconDictionary[key];
-				return icon;
+				return IconDictionary[key];
 			}
 			return string.Empty;
 		}

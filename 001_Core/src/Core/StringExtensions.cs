@@ -28,8 +28,7 @@ namespace Core
 		public static string FormatHtml(this string html)
 		{
 			// The body font comes from the current theme; the size is fixed at 14px.
-			var finalHtml = string.Format("<html><body style='font-family:{1}; font-size:14px'>{0}</body></html>", html, Theme.Current.FontFamily);
-			return finalHtml;
+			return string.Format("<html><body style='font-family:{1}; font-size:14px'>{0}</body></html>", html, Theme.Current.FontFamily);
 		}
 
 		public static string ToSafeUpper (this string value)

@@ -41,8 +41,7 @@ namespace Core
 			}
 
 			if (styleKey.HasValue ()) {
-				var style = Application.Current.Resources [styleKey] as Style;
-				button.Style = style;
+				button.Style = Application.Current.Resources [styleKey] as Style;
 			}
 
 			return button;
@@ -50,9 +49,8 @@ namespace Core
 
 		public static Button CreateActionButton (string bindingPath, string text = null, object commandParameter = null, string commandPath = null, string parentPath = null)
 		{
-			var style = Application.Current.Resources ["ActionButtonStyle"] as Style;
 			var button = new FlatButton {
-				Style = style
+				Style = Application.Current.Resources ["ActionButtonStyle"] as Style
 			};
 
 			if (bindingPath.HasValue ()) {
@@ -87,9 +85,8 @@ namespace Core
 
 		public static ActionLabel CreateActionLabel (string bindingPath, string text = null, object commandParameter = null, string commandPath = null)
 		{
-			var style = Application.Current.Resources ["ActionTextStyle"] as Style;
 			var label = new ActionLabel {
-				Style = style
+				Style = Application.Current.Resources ["ActionTextStyle"] as Style
 			};
 
 			if (bindingPath.HasValue ()) {
@@ -131,8 +128,7 @@ namespace Core
 			}
 
 			if (styleKey.HasValue ()) {
-				var style = Application.Current.Resources [styleKey] as Style;
-				label.Style = style;
+				label.Style = Application.Current.Resources [styleKey] as Style;
 			}
 
 			// Only a bound HTML label collapses; a label with fixed text stays visible and keeps
@@ -167,8 +163,7 @@ namespace Core
 			}
 
 			if (styleKey.HasValue ()) {
-				var style = Application.Current.Resources [styleKey] as Style;
-				label.Style = style;
+				label.Style = Application.Current.Resources [styleKey] as Style;
 			}
 
 			return label;
@@ -193,8 +188,7 @@ namespace Core
 			}
 
 			if (styleKey.HasValue ()) {
-				var style = Application.Current.Resources [styleKey] as Style;
-				label.Style = style;
+				label.Style = Application.Current.Resources [styleKey] as Style;
 			} else {
 				label.FontSize = fontSize;
 			}
@@ -334,24 +328,24 @@ namespace Core
 			}
 
 			button.SetBinding (Button.CommandProperty, buttonCommand);
-			// While IsBusy is true the text is cleared so only the spinner shows; trigger2
+			// While IsBusy is true the text is cleared so only the spinner shows; idleTrigger
 			// restores it after.
-			var trigger1 = new DataTrigger (typeof(Button)) {
+			var busyTrigger = new DataTrigger (typeof(Button)) {
 				Binding = new Binding ("IsBusy"),
 				Value = true
 			};
 
-			trigger1.Setters.Add (Button.TextProperty, string.Empty);
+			busyTrigger.Setters.Add (Button.TextProperty, string.Empty);
 
-			var trigger2 = new DataTrigger (typeof(Button)) {
+			var idleTrigger = new DataTrigger (typeof(Button)) {
 				Binding = new Binding ("IsBusy"),
 				Value = false
 			};
 
-			trigger2.Setters.Add (Button.TextProperty, buttonText);
+			idleTrigger.Setters.Add (Button.TextProperty, buttonText);
 
-			button.Triggers.Add (trigger1);
-			button.Triggers.Add (trigger2);
+			button.Triggers.Add (busyTrigger);
+			button.Triggers.Add (idleTrigger);
 
 			var grid = new Grid ();
 

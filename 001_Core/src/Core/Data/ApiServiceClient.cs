@@ -44,73 +44,69 @@ namespace Core.Data
 			// one is signed in.
 			var handler = new AuthenticatedHttpClientHandler(() =>  {
 				var authToken = string.Empty;
-				// See if we have the authorization set in the config object
 				if (IdentityContext.Current != null) {
 					authToken = IdentityContext.Current.Token;
 				}
 				return Task.FromResult(authToken);
 			});
 
-			var client = new HttpClient(handler)
+			return new HttpClient(handler)
 			{
 				BaseAddress = new Uri(App.Instance.Config.BaseApiUrl),
-			}; 
-			return client;
+			};
 		}
 
 		public async Task<AuthResponse> Auth(AuthRequest request)
 		{
-			var member = await service.Auth(request).ConfigureAwait (false);
+			var authResponse = await service.Auth(request).ConfigureAwait (false);
 
-			if (member != null) {
+			if (authResponse != null) {
 				// The identity must exist before MyStay runs, because the handler reads its token
 				// for that request.
-				IdentityContext.Create (member.access_token);
+				IdentityContext.Create (authResponse.access_token);
 
 				var myStay = await MyStay ().ConfigureAwait (false);
 				IdentityContext.Current.SetMyStay (myStay);
-				member.MyStay = myStay;
+				authResponse.MyStay = myStay;
 			}
 
-			return member;
+			return authResponse;
 		}
 
 		public async Task<AuthResponse> Explore(AuthRequest request)
 		{
-			var member = await service.Explore(request).ConfigureAwait (false);
+			var authResponse = await service.Explore(request).ConfigureAwait (false);
 
-			if (member != null) {
-				IdentityContext.Create (member.access_token, true);
+			if (authResponse != null) {
+				IdentityContext.Create (authResponse.access_token, true);
 
 				var myStay = await MyStay ().ConfigureAwait (false);
 				IdentityContext.Current.SetMyStay (myStay);
 			}
 
-			return member;
+			return authResponse;
 		}
 
 		public async Task<AuthResponse> ChangeReservation (ChangeReservationAuthRequest request)
 		{
-			var member = await service.ChangeReservation (request).ConfigureAwait (false);
+			var authResponse = await service.ChangeReservation (request).ConfigureAwait (false);
 
-			if (member != null) {
+			if (authResponse != null) {
 				// The previous identity is cleared before the new token takes over, so the stay is
 				// loaded for the new reservation.
 				IdentityContext.Current.Clear ();
-				IdentityContext.Create (member.access_token);
+				IdentityContext.Create (authResponse.access_token);
 				var myStay = await MyStay ().ConfigureAwait (false);
 				IdentityContext.Current.SetMyStay (myStay);
-				member.MyStay = myStay;
+				authResponse.MyStay = myStay;
 			}
 
-			return member;
+			return authResponse;
 		}
 
 		public async Task<MyStay> GetMyStay()
 		{
-			MyStay myStay = null;
-			myStay = await service.MyStay ().ConfigureAwait (false);
-			return myStay;
+			return await service.MyStay ().ConfigureAwait (false);
 		}
 
 		public async Task<MyStay> MyStay ()
@@ -205,8 +201,7 @@ namespace Core.Data
 			// fetched one.
 			var cachedView = await fromFetch.FirstOrDefaultAsync();
 
-			var descriptor = await cachedView.ToViewAsync().ConfigureAwait(false);
-			return descriptor;
+			return await cachedView.ToViewAsync().ConfigureAwait(false);
 		}
 
 		public IObservable<string> GetView (string path, bool isRefresh = false)
@@ -265,21 +260,19 @@ namespace Core.Data
 			if (path.StartsWith("/"))
 				path = path.Substring(1);
 
-			var key = GetCacheKey(path);
-			return key;
+			return GetCacheKey(path);
 		}
 
-		string GetCacheKey(string key)
+		string GetCacheKey(string path)
 		{
 			// Keys are scoped by the API key, so "rooms/1" is stored as "<apikey>|rooms/1". Views
 			// cached under another configuration are never read back.
-			return $"{cachePrefix}|{key}";
+			return $"{cachePrefix}|{path}";
 		}
 
 		public async Task<string> SendAnalytics(AnalyticsEvent[] events)
 		{
-			var result = await service.SendAnalytics (events).ConfigureAwait(false);
-			return result;
+			return await service.SendAnalytics (events).ConfigureAwait(false);
 		}
 
 		public async Task<GuestBookRequestStatusMessage> SubmitGuestbook(string path, GuestBookRequest data, Stream stream)
@@ -294,17 +287,14 @@ namespace Core.Data
 
 				var key = GetCacheKey(path);
 
-				var c = BlobCache.LocalMachine.Invalidate(key);
-				await c;
+				await BlobCache.LocalMachine.Invalidate(key);
 			}
 
 			return result;
 		}
 		public async Task<InvitedGuestRequestStatusMessage> SubmitInvitedGuest(Glad.Api.Models.InvitedGuestRequest data)
 		{
-			var result = await service.SubmitInvitedGuest(data).ConfigureAwait(false);
-
-			return result;
+			return await service.SubmitInvitedGuest(data).ConfigureAwait(false);
 		}
 
 		public async Task<bool> Delete(string path) 
@@ -312,18 +302,14 @@ namespace Core.Data
 			if (path.StartsWith("/"))
 				path = path.Substring(1);
 
-			var result = await service.Delete (path).ConfigureAwait (false);
-
-			return result;
+			return await service.Delete (path).ConfigureAwait (false);
 		}
 		public async Task<FavoriteItemRequestResponse> Favorite(string path)
 		{
 			if (path.StartsWith("/"))
 				path = path.Substring(1);
 
-			var result = await service.Favorite(path).ConfigureAwait(false);
-
-			return result;
+			return await service.Favorite(path).ConfigureAwait(false);
 		}
 
 		public async Task<bool> SubmitReview(string path, SuggestionReview review)
@@ -331,16 +317,12 @@ namespace Core.Data
 			if (path.StartsWith("/"))
 				path = path.Substring(1);
 
-			var result = await service.SubmitReview(path, review).ConfigureAwait(false);
-
-			return result;
+			return await service.SubmitReview(path, review).ConfigureAwait(false);
 		}
 
 		public async Task<List<LocalArea>> GetAreas()
 		{
-			var result = await service.GetAreas().ConfigureAwait(false);
-
-			return result;
+			return await service.GetAreas().ConfigureAwait(false);
 		}
 
 		public static async Task<bool> IsConnected()
@@ -354,9 +336,7 @@ namespace Core.Data
 			if (path.StartsWith("/"))
 				path = path.Substring(1);
 
-			var result = await service.MarkMessageAsRead(path).ConfigureAwait(false);
-
-			return result;
+			return await service.MarkMessageAsRead(path).ConfigureAwait(false);
 		}
 	}
 }

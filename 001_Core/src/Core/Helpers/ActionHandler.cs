@@ -41,8 +41,7 @@ namespace Core.Helpers
         
             // Each case casts with "as", so a Type that does not match the concrete class yields
             // null and the marshalled lambda throws on first member access.
-            var type = action.Type;
-            switch (type) {
+            switch (action.Type) {
             case "call-action":
                 // The alert and dialing run on the UI thread; HandleAction returns and tracks
                 // before the user answers.
@@ -170,7 +169,7 @@ namespace Core.Helpers
 
                     // Fetched before the connectivity check so its path can evict the favourites
                     // view cache afterward.
-                    var guest = await IdentityContext.Current.GetMyStay(false);
+                    var myStay = await IdentityContext.Current.GetMyStay(false);
                     if (CrossConnectivity.Current.IsConnected)
                     {
                         // Disabled while the request runs so repeated taps do not toggle the
@@ -193,7 +192,7 @@ namespace Core.Helpers
                         // Evicting cached views forces the parent and favourites lists to reload
                         // with the changed state.
                         if (parentPath.HasValue()) service.RemoveCachedView (parentPath);
-                        service.RemoveCachedView (guest.GetPathResource ("favorites_view"));
+                        service.RemoveCachedView (myStay.GetPathResource ("favorites_view"));
                     }
                     else
                     {

@@ -16,13 +16,13 @@ namespace Core.Mvvm
 		/// Maps a descriptor type to a view model type; the view itself is found through
 		/// ViewFactory's own registration.
 		/// </summary>
-		static Dictionary<Type, Type> ViewFactories = new Dictionary<Type, Type> ();
+		static Dictionary<Type, Type> ViewModelTypes = new Dictionary<Type, Type> ();
 
 		public static void RegisterView<TView, TViewDescriptor,TViewModel> () where TView : View where TViewDescriptor : ViewFragmentDescriptor where TViewModel : ViewModel
 		{
 			// The indexer overwrites, so registering the same descriptor type again replaces the
 			// earlier view model.
-			ViewFactories[typeof(TViewDescriptor)] = typeof (TViewModel);
+			ViewModelTypes[typeof(TViewDescriptor)] = typeof (TViewModel);
 			ViewFactory.RegisterView<TView,TViewModel> ();
 		}
 
@@ -31,8 +31,8 @@ namespace Core.Mvvm
 			var descriptorType = viewFragmentDescriptor.GetType ();
 			// Lookup is by exact runtime type; a subclass of a registered descriptor does not
 			// match.
-			if (ViewFactories.ContainsKey(descriptorType)) {
-				var viewModelType = ViewFactories[viewFragmentDescriptor.GetType ()];
+			if (ViewModelTypes.ContainsKey(descriptorType)) {
+				var viewModelType = ViewModelTypes[viewFragmentDescriptor.GetType ()];
 
 				return ViewFactory.CreateView (viewModelType, viewFragmentDescriptor, path, filterGroupId) as BaseView;
 			}

@@ -51,13 +51,10 @@ namespace Glad.Api.Models
         public string Image { get; set; }
     }
 
-    /// <summary>
-    /// The misspelt name is the one every caller uses.
-    /// </summary>
     [View(Type = "section-view-review")]
-    public class SectionViewReviewFragmentDescriptior : ViewFragmentDescriptor
+    public class SectionViewReviewFragmentDescriptor : ViewFragmentDescriptor
     {
-        public SectionViewReviewFragmentDescriptior()
+        public SectionViewReviewFragmentDescriptor()
         {
         }
 
